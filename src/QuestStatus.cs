@@ -1,0 +1,9 @@
+/// <summary>
+/// 打点任务状态
+/// </summary>
+public enum QuestStatus
+{
+    START,
+    COMPLETE,
+    FAIL,
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// 排行榜的一行
+/// </summary>
+public class RankItem : ItemBase
+{
+    public void RefreshItem(RankData data)
+    {
+    }
+}

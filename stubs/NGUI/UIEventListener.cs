@@ -1,0 +1,19 @@
+// Stand-in for NGUI's UIEventListener (the UI toolkit is not available here): a per-object click
+// callback, run by UICamera.Click.
+using UnityEngine;
+
+public class UIEventListener : MonoBehaviour
+{
+    public delegate void VoidDelegate(GameObject go);
+
+    public VoidDelegate onClick;
+
+    /// <summary>The listener of the object, added when it has none.</summary>
+    public static UIEventListener Get(GameObject go)
+    {
+        UIEventListener listener = go.GetComponent<UIEventListener>();
+        if (listener == null)
+            listener = go.AddComponent<UIEventListener>();
+        return listener;
+    }
+}

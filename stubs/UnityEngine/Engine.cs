@@ -1,0 +1,379 @@
+// Stand-in for the Unity engine: the player loop the host drives (simulated clock, Start/Update,
+// coroutines, timed Destroy, key presses), message sending by reflection, and the host API.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public static class Engine
+    {
+        public static string ResourcesRoot = Path.Combine(AppContext.BaseDirectory, "Resources");
+        public static float FrameStep = 0.1f;
+        public static Action<int> SceneBuilder;
+        public static bool QuitRequested;
+        public static event Action Quit;
+
+        internal static readonly List<GameObject> roots = new List<GameObject>();
+        internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+        private static readonly List<Coroutine> coroutines = new List<Coroutine>();
+        private static readonly List<KeyValuePair<Object, double>> timedDestroys = new List<KeyValuePair<Object, double>>();
+        private static HashSet<KeyCode> keysPending = new HashSet<KeyCode>();
+        private static HashSet<KeyCode> keysThisFrame = new HashSet<KeyCode>();
+        private static readonly Dictionary<string, MethodInfo> messageCache = new Dictionary<string, MethodInfo>();
+
+        internal static double clock, unscaledClock;
+        internal static float deltaTime, unscaledDeltaTime, timeScale = 1f;
+        internal static int frameCount;
+
+        public static List<GameObject> Roots
+        {
+            get { return roots; }
+        }
+
+        /// <summary>One frame: clock += dt; pending Start(); Update(); coroutines; LateUpdate(); timed Destroy.</summary>
+        public static void Step(float dt)
+        {
+            frameCount++;
+            unscaledDeltaTime = dt;
+            deltaTime = dt * timeScale;
+            unscaledClock += dt;
+            clock += deltaTime;
+            keysThisFrame = keysPending;
+            keysPending = new HashSet<KeyCode>();
+            behaviours.RemoveAll(b => b.destroyed);
+
+            for (int pass = 0; pass < 10; pass++)
+            {
+                var waiting = behaviours.FindAll(b => !b.started && b.isActiveAndEnabled);
+                if (waiting.Count == 0)
+                    break;
+                foreach (var b in waiting)
+                    if (!b.started && b.isActiveAndEnabled)
+                    {
+                        b.started = true;
+                        Send(b, "Start");
+                    }
+            }
+            foreach (var b in behaviours.ToArray())
+                if (b.started && b.isActiveAndEnabled)
+                    Send(b, "Update");
+            foreach (var co in coroutines.ToArray())
+            {
+                if (co.done)
+                    continue;
+                if (!co.owner.IsAlive || !co.owner.gameObject.activeInHierarchy)
+                    Stop(co);
+                else if (Ready(co))
+                    Advance(co);
+            }
+            coroutines.RemoveAll(co => co.done);
+            foreach (var b in behaviours.ToArray())
+                if (b.started && b.isActiveAndEnabled)
+                    Send(b, "LateUpdate");
+            foreach (var due in timedDestroys.FindAll(d => d.Value <= clock + 1e-5))
+            {
+                timedDestroys.Remove(due);
+                Object.Destroy(due.Key);
+            }
+            keysThisFrame.Clear();
+        }
+
+        /// <summary>Frames of FrameStep until the clock has advanced by seconds.</summary>
+        public static void Run(float seconds)
+        {
+            double end = unscaledClock + seconds;
+            while (unscaledClock < end - 1e-5)
+                Step((float)Math.Min(FrameStep, end - unscaledClock));
+        }
+
+        /// <summary>Destroys every scene object; clock to 0; no pending input, coroutines or timed destroys.</summary>
+        public static void Reset()
+        {
+            foreach (var go in roots.ToArray())
+                go.DestroyTree();
+            roots.Clear();
+            behaviours.Clear();
+            coroutines.Clear();
+            timedDestroys.Clear();
+            keysPending.Clear();
+            keysThisFrame.Clear();
+            clock = unscaledClock = 0;
+            deltaTime = unscaledDeltaTime = 0;
+            timeScale = 1f;
+            frameCount = 0;
+            QuitRequested = false;
+            Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+            Resources.ClearCache();
+        }
+
+        /// <summary>
+        /// '/'-separated; the first segment is the first object of that name anywhere in the scene
+        /// (depth-first over the roots, "#i" = the i-th root), the rest are child names or "#i" (the
+        /// i-th child). Inactive objects are found too. Null when absent.
+        /// </summary>
+        public static GameObject Find(string path)
+        {
+            if (string.IsNullOrEmpty(path))
+                return null;
+            var segments = path.Trim().Split('/');
+            string first = segments[0];
+            Transform start = null;
+            if (first.StartsWith("#") && int.TryParse(first.Substring(1), out int index))
+                start = index >= 0 && index < roots.Count ? roots[index].transform : null;
+            else
+                foreach (var root in roots)
+                    if ((start = FindByName(root.transform, first)) != null)
+                        break;
+            var found = start is null ? null : Transform.Walk(start, segments, 1, true);
+            return found is null ? null : found.gameObject;
+        }
+
+        private static Transform FindByName(Transform t, string name)
+        {
+            if (t.name == name)
+                return t;
+            foreach (var child in t.children)
+            {
+                var found = FindByName(child, name);
+                if (!(found is null))
+                    return found;
+            }
+            return null;
+        }
+
+        /// <summary>OnTriggerEnter(other's Collider) on the target's behaviours.</summary>
+        public static void Trigger(GameObject target, GameObject other)
+        {
+            if (target == null || !target.activeInHierarchy)
+                return;
+            Collider collider = other == null ? null : other.GetComponent<Collider>();
+            foreach (var c in target.components.ToArray())
+                Send(c, "OnTriggerEnter", collider, true);
+        }
+
+        /// <summary>Input.GetKeyDown(key) is true during the next frame only.</summary>
+        public static void PressKey(KeyCode key)
+        {
+            keysPending.Add(key);
+        }
+
+        internal static bool KeyDown(KeyCode key)
+        {
+            return keysThisFrame.Contains(key);
+        }
+
+        internal static void RequestQuit()
+        {
+            QuitRequested = true;
+            Quit?.Invoke();
+        }
+
+        internal static void LoadScene(int index)
+        {
+            foreach (var go in roots.ToArray())
+                go.DestroyTree();
+            SceneBuilder?.Invoke(index);
+        }
+
+        internal static void DestroyLater(Object obj, float t)
+        {
+            timedDestroys.Add(new KeyValuePair<Object, double>(obj, clock + t));
+        }
+
+        internal static List<MonoBehaviour> Behaviours()
+        {
+            return behaviours.FindAll(b => b.IsAlive);
+        }
+
+        // ---- messages ----
+
+        /// <summary>Calls the message method on a MonoBehaviour (private ones and base classes' too).</summary>
+        internal static bool Send(Component target, string message, object arg = null, bool hasArg = false)
+        {
+            if (!(target is MonoBehaviour) || target.destroyed)
+                return false;
+            var method = FindMessage(target.GetType(), message, hasArg ? 1 : 0);
+            if (method == null)
+                return false;
+            if (hasArg && arg != null && !method.GetParameters()[0].ParameterType.IsInstanceOfType(arg))
+                return false;
+            try
+            {
+                method.Invoke(target, hasArg ? new[] { arg } : null);
+            }
+            catch (TargetInvocationException e)
+            {
+                Debug.LogException(e.InnerException);
+            }
+            return true;
+        }
+
+        private static MethodInfo FindMessage(Type type, string message, int argCount)
+        {
+            string key = type.AssemblyQualifiedName + ":" + message + ":" + argCount;
+            if (messageCache.TryGetValue(key, out var cached))
+                return cached;
+            MethodInfo found = null;
+            const BindingFlags flags = BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            for (var t = type; t != null && t != typeof(MonoBehaviour) && found == null; t = t.BaseType)
+                foreach (var m in t.GetMethods(flags))
+                    if (m.Name == message && m.GetParameters().Length == argCount && !m.ContainsGenericParameters)
+                    {
+                        found = m;
+                        break;
+                    }
+            messageCache[key] = found;
+            return found;
+        }
+
+        // ---- coroutines ----
+
+        internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator routine, string method)
+        {
+            var co = new Coroutine { owner = owner, routine = routine, method = method };
+            coroutines.Add(co);
+            Advance(co);
+            return co;
+        }
+
+        internal static void StopRoutines(Predicate<Coroutine> match)
+        {
+            foreach (var co in coroutines.FindAll(match))
+                Stop(co);
+        }
+
+        private static void Stop(Coroutine co)
+        {
+            co.done = true;
+            if (co.child != null)
+                Stop(co.child);
+        }
+
+        // Runs the coroutine to its next yield.
+        private static void Advance(Coroutine co)
+        {
+            bool more;
+            try
+            {
+                more = co.routine.MoveNext();
+            }
+            catch (Exception e)
+            {
+                Debug.LogException(e);
+                more = false;
+            }
+            if (!more || co.done)
+            {
+                co.done = true;
+                return;
+            }
+            co.child = null;
+            co.waitFor = co.routine.Current;
+            co.yieldFrame = frameCount;
+            if (co.waitFor is WaitForSeconds wait)
+                co.resumeAt = clock + wait.seconds;
+            else if (co.waitFor is IEnumerator nested)
+                co.waitFor = co.child = StartRoutine(co.owner, nested, null);
+        }
+
+        private static bool Ready(Coroutine co)
+        {
+            if (frameCount <= co.yieldFrame)
+                return false;
+            if (co.waitFor is WaitForSeconds)
+                return clock >= co.resumeAt - 1e-5;
+            if (co.waitFor is Coroutine other)
+                return other.done;
+            if (co.waitFor is WaitUntil until)
+                return until.predicate();
+            return true;
+        }
+    }
+
+    public static class Time
+    {
+        public static float time { get { return (float)Engine.clock; } }
+        public static float deltaTime { get { return Engine.deltaTime; } }
+        public static float unscaledTime { get { return (float)Engine.unscaledClock; } }
+        public static float unscaledDeltaTime { get { return Engine.unscaledDeltaTime; } }
+        public static float realtimeSinceStartup { get { return (float)Engine.unscaledClock; } }
+        public static int frameCount { get { return Engine.frameCount; } }
+
+        public static float timeScale
+        {
+            get { return Engine.timeScale; }
+            set { Engine.timeScale = value; }
+        }
+    }
+
+    public static class Input
+    {
+        public static bool GetKeyDown(KeyCode key)
+        {
+            return Engine.KeyDown(key);
+        }
+    }
+
+    public enum KeyCode
+    {
+        None, Backspace, Tab, Return, Escape, Space, Delete, Menu,
+        UpArrow, DownArrow, LeftArrow, RightArrow,
+        Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
+        A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z
+    }
+
+    public enum NetworkReachability
+    {
+        NotReachable,
+        ReachableViaCarrierDataNetwork,
+        ReachableViaLocalAreaNetwork
+    }
+
+    public enum LogType
+    {
+        Error,
+        Assert,
+        Warning,
+        Log,
+        Exception
+    }
+
+    public static class Application
+    {
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+
+        public static event LogCallback logMessageReceived;
+        public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
+        public static int targetFrameRate = -1;
+
+        public static void Quit()
+        {
+            Engine.RequestQuit();
+        }
+
+        internal static void RaiseLog(string condition, string stackTrace, LogType type)
+        {
+            logMessageReceived?.Invoke(condition, stackTrace, type);
+        }
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public static class SceneManager
+    {
+        /// <summary>Destroys every root object, then asks the host (Engine.SceneBuilder) to build scene index.</summary>
+        public static void LoadScene(int sceneBuildIndex)
+        {
+            Engine.LoadScene(sceneBuildIndex);
+        }
+
+        public static void LoadScene(string sceneName)
+        {
+            Engine.LoadScene(int.TryParse(sceneName, out int index) ? index : 0);
+        }
+    }
+}

@@ -1,0 +1,150 @@
+// Stand-in for the Unity engine: PlayerPrefs, kept in the file PlayerPrefs.txt in the working folder
+// (one "<i|f|s> TAB key TAB value" line a key), written on each change, so settings last between runs.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Text;
+
+namespace UnityEngine
+{
+    public static class PlayerPrefs
+    {
+        private static string filePath;
+        private static Dictionary<string, object> data;
+
+        /// <summary>The file; Environment.CurrentDirectory/PlayerPrefs.txt unless set. Setting it reloads.</summary>
+        public static string FilePath
+        {
+            get { return filePath ?? (filePath = Path.Combine(Environment.CurrentDirectory, "PlayerPrefs.txt")); }
+            set
+            {
+                filePath = value;
+                data = null;
+            }
+        }
+
+        private static Dictionary<string, object> Data
+        {
+            get
+            {
+                if (data == null)
+                    Read();
+                return data;
+            }
+        }
+
+        public static int GetInt(string key, int defaultValue = 0)
+        {
+            return Data.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
+        }
+
+        public static float GetFloat(string key, float defaultValue = 0f)
+        {
+            return Data.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
+        }
+
+        public static string GetString(string key, string defaultValue = "")
+        {
+            return Data.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
+        }
+
+        public static void SetInt(string key, int value)
+        {
+            Set(key, value);
+        }
+
+        public static void SetFloat(string key, float value)
+        {
+            Set(key, value);
+        }
+
+        public static void SetString(string key, string value)
+        {
+            Set(key, value ?? "");
+        }
+
+        public static bool HasKey(string key)
+        {
+            return Data.ContainsKey(key);
+        }
+
+        public static void DeleteKey(string key)
+        {
+            if (Data.Remove(key))
+                Write();
+        }
+
+        public static void DeleteAll()
+        {
+            Data.Clear();
+            Write();
+        }
+
+        public static void Save()
+        {
+            Write();
+        }
+
+        private static void Set(string key, object value)
+        {
+            Data[key] = value;
+            Write();
+        }
+
+        private static void Read()
+        {
+            data = new Dictionary<string, object>();
+            if (!File.Exists(FilePath))
+                return;
+            foreach (var line in File.ReadAllLines(FilePath))
+            {
+                var parts = line.Split('\t');
+                if (parts.Length != 3)
+                    continue;
+                string key = Unescape(parts[1]), value = Unescape(parts[2]);
+                if (parts[0] == "i" && int.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i))
+                    data[key] = i;
+                else if (parts[0] == "f" && float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out float f))
+                    data[key] = f;
+                else if (parts[0] == "s")
+                    data[key] = value;
+            }
+        }
+
+        private static void Write()
+        {
+            var sb = new StringBuilder();
+            foreach (var pair in data)
+            {
+                string type = pair.Value is int ? "i" : pair.Value is float ? "f" : "s";
+                string value = pair.Value is float f ? f.ToString("R", CultureInfo.InvariantCulture)
+                    : Convert.ToString(pair.Value, CultureInfo.InvariantCulture);
+                sb.Append(type).Append('\t').Append(Escape(pair.Key)).Append('\t').Append(Escape(value)).Append('\n');
+            }
+            File.WriteAllText(FilePath, sb.ToString());
+        }
+
+        private static string Escape(string s)
+        {
+            return s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n").Replace("\r", "\\r");
+        }
+
+        private static string Unescape(string s)
+        {
+            var sb = new StringBuilder();
+            for (int i = 0; i < s.Length; i++)
+            {
+                char c = s[i];
+                if (c == '\\' && i + 1 < s.Length)
+                {
+                    char n = s[++i];
+                    sb.Append(n == 't' ? '\t' : n == 'n' ? '\n' : n == 'r' ? '\r' : n);
+                }
+                else
+                    sb.Append(c);
+            }
+            return sb.ToString();
+        }
+    }
+}

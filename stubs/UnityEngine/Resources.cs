@@ -1,0 +1,95 @@
+// Stand-in for the Unity engine: Resources.Load, reading Engine.ResourcesRoot. A GameObject or a
+// component comes from "<path>.prefab" (see Prefab.cs); other assets from the file "<path>" or
+// "<path>.<any ext>": a TextAsset holds its text, the others are named blank objects.
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine
+{
+    public static class Resources
+    {
+        private static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
+
+        public static T Load<T>(string path) where T : Object
+        {
+            return Load(path, typeof(T)) as T;
+        }
+
+        public static Object Load(string path)
+        {
+            return Load(path, typeof(Object));
+        }
+
+        public static Object Load(string path, Type type)
+        {
+            string basePath = Path.Combine(Engine.ResourcesRoot, path);
+            bool sceneType = type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type);
+            string prefabFile = basePath + ".prefab";
+            if ((sceneType || type == typeof(Object)) && File.Exists(prefabFile))
+            {
+                GameObject root = Template(prefabFile);
+                if (!typeof(Component).IsAssignableFrom(type))
+                    return root;
+                // A blank placeholder file stands for an object of the asked type.
+                if (root.transform.childCount == 0 && root.components.Count == 1)
+                    return Placeholder(prefabFile, type);
+                return root.GetComponent(type);
+            }
+            string file = FindFile(basePath);
+            if (file == null || type == typeof(GameObject))
+                return null;
+            if (typeof(Component).IsAssignableFrom(type))
+                return Placeholder(file, type);
+            string key = file + "|" + type.FullName;
+            if (cache.TryGetValue(key, out var asset))
+                return asset;
+            if (type == typeof(Object) || type == typeof(TextAsset))
+                asset = new TextAsset(File.ReadAllText(file));
+            else if (!type.IsAbstract)
+                asset = (Object)Activator.CreateInstance(type, true);
+            else
+                return null;
+            asset.name = Path.GetFileName(path);
+            cache[key] = asset;
+            return asset;
+        }
+
+        internal static void ClearCache()
+        {
+            cache.Clear();
+        }
+
+        private static GameObject Template(string prefabFile)
+        {
+            if (!cache.TryGetValue(prefabFile, out var root))
+                cache[prefabFile] = root = Prefab.Load(prefabFile);
+            return (GameObject)root;
+        }
+
+        private static Component Placeholder(string file, Type type)
+        {
+            string key = file + "|" + type.FullName;
+            if (!cache.TryGetValue(key, out var c))
+            {
+                var go = new GameObject(Path.GetFileNameWithoutExtension(file), false);
+                var component = (Component)Activator.CreateInstance(type, true);
+                go.AttachNew(component);
+                cache[key] = c = component;
+            }
+            return (Component)c;
+        }
+
+        private static string FindFile(string basePath)
+        {
+            if (File.Exists(basePath))
+                return basePath;
+            string dir = Path.GetDirectoryName(basePath);
+            if (!Directory.Exists(dir))
+                return null;
+            var found = Directory.GetFiles(dir, Path.GetFileName(basePath) + ".*");
+            Array.Sort(found, StringComparer.Ordinal);
+            return found.Length > 0 ? found[0] : null;
+        }
+    }
+}

@@ -1,0 +1,149 @@
+// Stand-in for the Unity engine: Transform (the scene tree: parent, children, sibling order, Find,
+// local and world position; rotation and scale take no part in positions here).
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Transform : Component, IEnumerable
+    {
+        private Transform parentTransform;
+        internal readonly List<Transform> children = new List<Transform>();
+
+        public Vector3 localPosition { get; set; }
+        public Vector3 localScale { get; set; } = Vector3.one;
+        public Vector3 localEulerAngles { get; set; }
+
+        public Vector3 position
+        {
+            get { return parentTransform is null ? localPosition : parentTransform.position + localPosition; }
+            set { localPosition = parentTransform is null ? value : value - parentTransform.position; }
+        }
+
+        public Transform parent
+        {
+            get { return parentTransform; }
+            set { SetParent(value, true); }
+        }
+
+        public Transform root
+        {
+            get { return parentTransform is null ? this : parentTransform.root; }
+        }
+
+        public int childCount
+        {
+            get { return children.Count; }
+        }
+
+        public void SetParent(Transform p)
+        {
+            SetParent(p, true);
+        }
+
+        public void SetParent(Transform p, bool worldPositionStays)
+        {
+            if (p == null)
+                p = null;   // a destroyed parent counts as none
+            if (ReferenceEquals(p, parentTransform))
+                return;
+            if (!(p is null) && p.IsChildOf(this))
+            {
+                Debug.LogError("Can't parent '" + name + "' under its own child '" + p.name + "'.");
+                return;
+            }
+            Vector3 world = position;
+            Detach();
+            parentTransform = p;
+            if (!(p is null))
+                p.children.Add(this);
+            else if (gameObject.inScene)
+                Engine.roots.Add(gameObject);
+            if (worldPositionStays)
+                position = world;
+            gameObject.RefreshActive();
+        }
+
+        // Takes this out of its parent's children (or the scene's roots); the parent becomes none.
+        internal void Detach()
+        {
+            if (parentTransform is null)
+                Engine.roots.Remove(gameObject);
+            else
+                parentTransform.children.Remove(this);
+            parentTransform = null;
+        }
+
+        public bool IsChildOf(Transform other)
+        {
+            for (var t = this; !(t is null); t = t.parentTransform)
+                if (ReferenceEquals(t, other))
+                    return true;
+            return false;
+        }
+
+        /// <summary>A child by a '/'-separated path of child names (inactive ones included).</summary>
+        public Transform Find(string path)
+        {
+            return Walk(this, path.Split('/'), 0, false);
+        }
+
+        // Follows names (and "#i" = the i-th child, when allowIndex) from start on.
+        internal static Transform Walk(Transform t, string[] segments, int start, bool allowIndex)
+        {
+            for (int i = start; i < segments.Length && !(t is null); i++)
+            {
+                string seg = segments[i];
+                if (seg.Length == 0 || seg == ".")
+                    continue;
+                Transform next = null;
+                if (allowIndex && seg[0] == '#' && int.TryParse(seg.Substring(1), out int index))
+                    next = index >= 0 && index < t.children.Count ? t.children[index] : null;
+                else
+                    next = t.children.Find(c => c.name == seg);
+                t = next;
+            }
+            return t;
+        }
+
+        public Transform GetChild(int index)
+        {
+            return children[index];
+        }
+
+        private IList Siblings
+        {
+            get { return parentTransform is null ? (IList)Engine.roots : parentTransform.children; }
+        }
+
+        public int GetSiblingIndex()
+        {
+            return parentTransform is null ? Engine.roots.IndexOf(gameObject) : parentTransform.children.IndexOf(this);
+        }
+
+        public void SetSiblingIndex(int index)
+        {
+            var list = Siblings;
+            object item = parentTransform is null ? (object)gameObject : this;
+            if (!list.Contains(item))
+                return;
+            list.Remove(item);
+            list.Insert(Mathf.Clamp(index, 0, list.Count), item);
+        }
+
+        public void SetAsFirstSibling()
+        {
+            SetSiblingIndex(0);
+        }
+
+        public void SetAsLastSibling()
+        {
+            SetSiblingIndex(int.MaxValue);
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return children.ToArray().GetEnumerator();
+        }
+    }
+}
