@@ -1,6 +1,6 @@
-// Stand-in for the Unity engine: the attributes scripts put on fields and classes, and the
-// namespaces the game imports without using their types (UnityEngine.UI, .Events, .Serialization),
-// plus UnityEngine.Networking.UnityWebRequest.EscapeURL.
+// Stand-in for the Unity engine: the attributes scripts put on fields and classes, the namespaces the
+// game imports without using their types (UnityEngine.UI, .Events, .Serialization), and
+// UnityEngine.Networking.UnityWebRequest.EscapeURL.
 using System;
 
 namespace UnityEngine
@@ -15,29 +15,21 @@ namespace UnityEngine
     {
     }
 
-    [AttributeUsage(AttributeTargets.Class, Inherited = true)]
+    [AttributeUsage(AttributeTargets.Class)]
     public sealed class DisallowMultipleComponent : Attribute
     {
     }
 
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
         public readonly Type[] types;
 
-        public RequireComponent(Type type)
-        {
-            types = new[] { type };
-        }
-
-        public RequireComponent(Type type, Type type2)
-        {
-            types = new[] { type, type2 };
-        }
+        public RequireComponent(Type type, Type type2 = null) => types = new[] { type, type2 };
     }
 }
 
-// A namespace exists for another assembly's `using` only when it holds a type: hence the markers.
+// Another assembly can import a namespace only when it holds a type: hence the markers.
 namespace UnityEngine.UI
 {
     internal static class NamespaceMarker
@@ -61,12 +53,9 @@ namespace UnityEngine.Serialization
 
 namespace UnityEngine.Networking
 {
-    public static class UnityWebRequest
+    public class UnityWebRequest
     {
         /// <summary>Escapes a string for a URL (a space becomes '+').</summary>
-        public static string EscapeURL(string s)
-        {
-            return Uri.EscapeDataString(s ?? "").Replace("%20", "+");
-        }
+        public static string EscapeURL(string s) => Uri.EscapeDataString(s ?? "").Replace("%20", "+");
     }
 }

@@ -1,72 +1,30 @@
-// Stand-in for the Unity engine: Debug, the log. Each line goes to Console.Out and to
-// Application.logMessageReceived.
+// Stand-in for the Unity engine: Debug, the log. Each line goes to Console.Out (warnings, errors and
+// exceptions with a "[warning] "/"[error] "/"[exception] " prefix) and to Application.logMessageReceived.
 using System;
 
 namespace UnityEngine
 {
     public static class Debug
     {
-        public static void Log(object message)
-        {
-            Write(message, "", LogType.Log);
-        }
-
-        public static void Log(object message, Object context)
-        {
-            Log(message);
-        }
-
-        public static void LogWarning(object message)
-        {
-            Write(message, "", LogType.Warning);
-        }
-
-        public static void LogWarning(object message, Object context)
-        {
-            LogWarning(message);
-        }
-
-        public static void LogError(object message)
-        {
-            Write(message, "", LogType.Error);
-        }
-
-        public static void LogError(object message, Object context)
-        {
-            LogError(message);
-        }
-
-        public static void LogFormat(string format, params object[] args)
-        {
-            Log(string.Format(format, args));
-        }
-
-        public static void LogWarningFormat(string format, params object[] args)
-        {
-            LogWarning(string.Format(format, args));
-        }
-
-        public static void LogErrorFormat(string format, params object[] args)
-        {
-            LogError(string.Format(format, args));
-        }
-
-        public static void LogException(Exception exception)
-        {
+        public static void Log(object message) => Write(message, "", LogType.Log);
+        public static void Log(object message, Object context) => Log(message);
+        public static void LogWarning(object message) => Write(message, "", LogType.Warning);
+        public static void LogWarning(object message, Object context) => LogWarning(message);
+        public static void LogError(object message) => Write(message, "", LogType.Error);
+        public static void LogError(object message, Object context) => LogError(message);
+        public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
+        public static void LogWarningFormat(string format, params object[] args) => LogWarning(string.Format(format, args));
+        public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
+        public static void LogException(Exception exception, Object context = null) =>
             Write(exception.GetType().Name + ": " + exception.Message, exception.StackTrace ?? "", LogType.Exception);
-        }
-
-        public static void LogException(Exception exception, Object context)
-        {
-            LogException(exception);
-        }
 
         private static void Write(object message, string stackTrace, LogType type)
         {
             string text = message == null ? "Null" : message.ToString();
-            string prefix = type == LogType.Log ? "" : type == LogType.Warning ? "[warning] " : type == LogType.Exception ? "[exception] " : "[error] ";
+            string prefix = type == LogType.Log ? "" : type == LogType.Warning ? "[warning] "
+                : type == LogType.Exception ? "[exception] " : "[error] ";
             Console.Out.WriteLine(prefix + text);
-            if (type == LogType.Exception && stackTrace.Length > 0)
+            if (stackTrace.Length > 0)
                 Console.Out.WriteLine(stackTrace);
             Application.RaiseLog(text, stackTrace, type);
         }

@@ -20,18 +20,15 @@ namespace UnityEngine
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         private static readonly List<Coroutine> coroutines = new List<Coroutine>();
         private static readonly List<KeyValuePair<Object, double>> timedDestroys = new List<KeyValuePair<Object, double>>();
-        private static HashSet<KeyCode> keysPending = new HashSet<KeyCode>();
-        private static HashSet<KeyCode> keysThisFrame = new HashSet<KeyCode>();
+        private static HashSet<KeyCode> keysPending = new HashSet<KeyCode>(), keysThisFrame = new HashSet<KeyCode>();
         private static readonly Dictionary<string, MethodInfo> messageCache = new Dictionary<string, MethodInfo>();
 
         internal static double clock, unscaledClock;
         internal static float deltaTime, unscaledDeltaTime, timeScale = 1f;
         internal static int frameCount;
 
-        public static List<GameObject> Roots
-        {
-            get { return roots; }
-        }
+        /// <summary>Live root objects, in creation order.</summary>
+        public static List<GameObject> Roots => roots;
 
         /// <summary>One frame: clock += dt; pending Start(); Update(); coroutines; LateUpdate(); timed Destroy.</summary>
         public static void Step(float dt)
@@ -45,7 +42,7 @@ namespace UnityEngine
             keysPending = new HashSet<KeyCode>();
             behaviours.RemoveAll(b => b.destroyed);
 
-            for (int pass = 0; pass < 10; pass++)
+            for (int pass = 0; pass < 10; pass++)   // Starts of behaviours made by Starts come too
             {
                 var waiting = behaviours.FindAll(b => !b.started && b.isActiveAndEnabled);
                 if (waiting.Count == 0)
@@ -111,21 +108,20 @@ namespace UnityEngine
 
         /// <summary>
         /// '/'-separated; the first segment is the first object of that name anywhere in the scene
-        /// (depth-first over the roots, "#i" = the i-th root), the rest are child names or "#i" (the
+        /// (depth-first over the roots; "#i" = the i-th root), the rest are child names or "#i" (the
         /// i-th child). Inactive objects are found too. Null when absent.
         /// </summary>
         public static GameObject Find(string path)
         {
-            if (string.IsNullOrEmpty(path))
+            if (string.IsNullOrWhiteSpace(path))
                 return null;
             var segments = path.Trim().Split('/');
-            string first = segments[0];
             Transform start = null;
-            if (first.StartsWith("#") && int.TryParse(first.Substring(1), out int index))
+            if (segments[0].StartsWith("#") && int.TryParse(segments[0].Substring(1), out int index))
                 start = index >= 0 && index < roots.Count ? roots[index].transform : null;
             else
                 foreach (var root in roots)
-                    if ((start = FindByName(root.transform, first)) != null)
+                    if (!((start = FindByName(root.transform, segments[0])) is null))
                         break;
             var found = start is null ? null : Transform.Walk(start, segments, 1, true);
             return found is null ? null : found.gameObject;
@@ -136,11 +132,8 @@ namespace UnityEngine
             if (t.name == name)
                 return t;
             foreach (var child in t.children)
-            {
-                var found = FindByName(child, name);
-                if (!(found is null))
+                if (FindByName(child, name) is Transform found)
                     return found;
-            }
             return null;
         }
 
@@ -155,15 +148,9 @@ namespace UnityEngine
         }
 
         /// <summary>Input.GetKeyDown(key) is true during the next frame only.</summary>
-        public static void PressKey(KeyCode key)
-        {
-            keysPending.Add(key);
-        }
+        public static void PressKey(KeyCode key) => keysPending.Add(key);
 
-        internal static bool KeyDown(KeyCode key)
-        {
-            return keysThisFrame.Contains(key);
-        }
+        internal static bool KeyDown(KeyCode key) => keysThisFrame.Contains(key);
 
         internal static void RequestQuit()
         {
@@ -178,17 +165,8 @@ namespace UnityEngine
             SceneBuilder?.Invoke(index);
         }
 
-        internal static void DestroyLater(Object obj, float t)
-        {
+        internal static void DestroyLater(Object obj, float t) =>
             timedDestroys.Add(new KeyValuePair<Object, double>(obj, clock + t));
-        }
-
-        internal static List<MonoBehaviour> Behaviours()
-        {
-            return behaviours.FindAll(b => b.IsAlive);
-        }
-
-        // ---- messages ----
 
         /// <summary>Calls the message method on a MonoBehaviour (private ones and base classes' too).</summary>
         internal static bool Send(Component target, string message, object arg = null, bool hasArg = false)
@@ -196,9 +174,7 @@ namespace UnityEngine
             if (!(target is MonoBehaviour) || target.destroyed)
                 return false;
             var method = FindMessage(target.GetType(), message, hasArg ? 1 : 0);
-            if (method == null)
-                return false;
-            if (hasArg && arg != null && !method.GetParameters()[0].ParameterType.IsInstanceOfType(arg))
+            if (method == null || hasArg && arg != null && !method.GetParameters()[0].ParameterType.IsInstanceOfType(arg))
                 return false;
             try
             {
@@ -211,25 +187,20 @@ namespace UnityEngine
             return true;
         }
 
+        // The first method of that name and argument count up the type chain (virtual calls do overrides).
         private static MethodInfo FindMessage(Type type, string message, int argCount)
         {
             string key = type.AssemblyQualifiedName + ":" + message + ":" + argCount;
-            if (messageCache.TryGetValue(key, out var cached))
-                return cached;
-            MethodInfo found = null;
+            if (messageCache.TryGetValue(key, out var found))
+                return found;
             const BindingFlags flags = BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
             for (var t = type; t != null && t != typeof(MonoBehaviour) && found == null; t = t.BaseType)
-                foreach (var m in t.GetMethods(flags))
-                    if (m.Name == message && m.GetParameters().Length == argCount && !m.ContainsGenericParameters)
-                    {
-                        found = m;
-                        break;
-                    }
-            messageCache[key] = found;
-            return found;
+                found = Array.Find(t.GetMethods(flags), m => m.Name == message
+                    && m.GetParameters().Length == argCount && !m.ContainsGenericParameters);
+            return messageCache[key] = found;
         }
 
-        // ---- coroutines ----
+        // ---- coroutines: run to the first yield at once, then resumed once a frame when ready ----
 
         internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator routine, string method)
         {
@@ -239,11 +210,7 @@ namespace UnityEngine
             return co;
         }
 
-        internal static void StopRoutines(Predicate<Coroutine> match)
-        {
-            foreach (var co in coroutines.FindAll(match))
-                Stop(co);
-        }
+        internal static void StopRoutines(Predicate<Coroutine> match) => coroutines.FindAll(match).ForEach(Stop);
 
         private static void Stop(Coroutine co)
         {
@@ -252,7 +219,6 @@ namespace UnityEngine
                 Stop(co.child);
         }
 
-        // Runs the coroutine to its next yield.
         private static void Advance(Coroutine co)
         {
             bool more;
@@ -287,93 +253,7 @@ namespace UnityEngine
                 return clock >= co.resumeAt - 1e-5;
             if (co.waitFor is Coroutine other)
                 return other.done;
-            if (co.waitFor is WaitUntil until)
-                return until.predicate();
-            return true;
-        }
-    }
-
-    public static class Time
-    {
-        public static float time { get { return (float)Engine.clock; } }
-        public static float deltaTime { get { return Engine.deltaTime; } }
-        public static float unscaledTime { get { return (float)Engine.unscaledClock; } }
-        public static float unscaledDeltaTime { get { return Engine.unscaledDeltaTime; } }
-        public static float realtimeSinceStartup { get { return (float)Engine.unscaledClock; } }
-        public static int frameCount { get { return Engine.frameCount; } }
-
-        public static float timeScale
-        {
-            get { return Engine.timeScale; }
-            set { Engine.timeScale = value; }
-        }
-    }
-
-    public static class Input
-    {
-        public static bool GetKeyDown(KeyCode key)
-        {
-            return Engine.KeyDown(key);
-        }
-    }
-
-    public enum KeyCode
-    {
-        None, Backspace, Tab, Return, Escape, Space, Delete, Menu,
-        UpArrow, DownArrow, LeftArrow, RightArrow,
-        Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z
-    }
-
-    public enum NetworkReachability
-    {
-        NotReachable,
-        ReachableViaCarrierDataNetwork,
-        ReachableViaLocalAreaNetwork
-    }
-
-    public enum LogType
-    {
-        Error,
-        Assert,
-        Warning,
-        Log,
-        Exception
-    }
-
-    public static class Application
-    {
-        public delegate void LogCallback(string condition, string stackTrace, LogType type);
-
-        public static event LogCallback logMessageReceived;
-        public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
-        public static int targetFrameRate = -1;
-
-        public static void Quit()
-        {
-            Engine.RequestQuit();
-        }
-
-        internal static void RaiseLog(string condition, string stackTrace, LogType type)
-        {
-            logMessageReceived?.Invoke(condition, stackTrace, type);
-        }
-    }
-}
-
-namespace UnityEngine.SceneManagement
-{
-    public static class SceneManager
-    {
-        /// <summary>Destroys every root object, then asks the host (Engine.SceneBuilder) to build scene index.</summary>
-        public static void LoadScene(int sceneBuildIndex)
-        {
-            Engine.LoadScene(sceneBuildIndex);
-        }
-
-        public static void LoadScene(string sceneName)
-        {
-            Engine.LoadScene(int.TryParse(sceneName, out int index) ? index : 0);
+            return !(co.waitFor is WaitUntil until) || until.predicate();
         }
     }
 }

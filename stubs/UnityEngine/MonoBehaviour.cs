@@ -8,26 +8,17 @@ namespace UnityEngine
 {
     public class MonoBehaviour : Behaviour
     {
-        public Coroutine StartCoroutine(IEnumerator routine)
-        {
-            return Begin(routine, null);
-        }
+        public Coroutine StartCoroutine(IEnumerator routine) => Begin(routine, null);
+        public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
 
-        public Coroutine StartCoroutine(string methodName)
-        {
-            return StartCoroutine(methodName, null);
-        }
-
+        /// <summary>Starts the (private too) method of that name; StopCoroutine(name) stops it.</summary>
         public Coroutine StartCoroutine(string methodName, object value)
         {
             MethodInfo method = null;
+            const BindingFlags flags = BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
             for (var t = GetType(); t != null && method == null; t = t.BaseType)
-                foreach (var m in t.GetMethods(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-                    if (m.Name == methodName && typeof(IEnumerator).IsAssignableFrom(m.ReturnType) && m.GetParameters().Length <= 1)
-                    {
-                        method = m;
-                        break;
-                    }
+                method = Array.Find(t.GetMethods(flags), m => m.Name == methodName
+                    && typeof(IEnumerator).IsAssignableFrom(m.ReturnType) && m.GetParameters().Length <= 1);
             if (method == null)
             {
                 Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
@@ -35,18 +26,16 @@ namespace UnityEngine
             }
             if (!gameObject.activeInHierarchy)
                 return Begin(null, methodName);
-            var args = method.GetParameters().Length == 1 ? new[] { value } : null;
-            IEnumerator routine;
             try
             {
-                routine = (IEnumerator)method.Invoke(this, args);
+                var args = method.GetParameters().Length == 1 ? new[] { value } : null;
+                return Begin((IEnumerator)method.Invoke(this, args), methodName);
             }
             catch (TargetInvocationException e)
             {
                 Debug.LogException(e.InnerException);
                 return null;
             }
-            return Begin(routine, methodName);
         }
 
         private Coroutine Begin(IEnumerator routine, string methodName)
@@ -64,36 +53,17 @@ namespace UnityEngine
             return Engine.StartRoutine(this, routine, methodName);
         }
 
-        public void StopCoroutine(string methodName)
-        {
+        public void StopCoroutine(string methodName) =>
             Engine.StopRoutines(co => ReferenceEquals(co.owner, this) && co.method == methodName);
-        }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
+        public void StopCoroutine(IEnumerator routine) =>
             Engine.StopRoutines(co => ReferenceEquals(co.owner, this) && co.routine == routine);
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
+        public void StopCoroutine(Coroutine routine) =>
             Engine.StopRoutines(co => co == routine && ReferenceEquals(co.owner, this));
-        }
-
-        public void StopAllCoroutines()
-        {
-            Engine.StopRoutines(co => ReferenceEquals(co.owner, this));
-        }
+        public void StopAllCoroutines() => Engine.StopRoutines(co => ReferenceEquals(co.owner, this));
 
         /// <summary>Calls the method by name after time simulated seconds.</summary>
-        public void Invoke(string methodName, float time)
-        {
-            Begin(InvokeLater(methodName, time), "\u0001" + methodName);
-        }
-
-        public void CancelInvoke(string methodName)
-        {
-            StopCoroutine("\u0001" + methodName);
-        }
+        public void Invoke(string methodName, float time) => Begin(InvokeLater(methodName, time), "\u0001" + methodName);
+        public void CancelInvoke(string methodName) => StopCoroutine("\u0001" + methodName);
 
         private IEnumerator InvokeLater(string methodName, float time)
         {
@@ -101,10 +71,7 @@ namespace UnityEngine
             Engine.Send(this, methodName);
         }
 
-        public static void print(object message)
-        {
-            Debug.Log(message);
-        }
+        public static void print(object message) => Debug.Log(message);
     }
 
     public class YieldInstruction
@@ -124,14 +91,12 @@ namespace UnityEngine
         internal Coroutine child;     // a yielded IEnumerator run as part of this one
     }
 
+    /// <summary>Waits for seconds of the simulated clock (Time.time).</summary>
     public sealed class WaitForSeconds : YieldInstruction
     {
         internal readonly float seconds;
 
-        public WaitForSeconds(float seconds)
-        {
-            this.seconds = seconds;
-        }
+        public WaitForSeconds(float seconds) => this.seconds = seconds;
     }
 
     public sealed class WaitForEndOfFrame : YieldInstruction
@@ -142,9 +107,6 @@ namespace UnityEngine
     {
         internal readonly Func<bool> predicate;
 
-        public WaitUntil(Func<bool> predicate)
-        {
-            this.predicate = predicate;
-        }
+        public WaitUntil(Func<bool> predicate) => this.predicate = predicate;
     }
 }

@@ -24,50 +24,16 @@ namespace UnityEngine
             }
         }
 
-        private static Dictionary<string, object> Data
-        {
-            get
-            {
-                if (data == null)
-                    Read();
-                return data;
-            }
-        }
+        private static Dictionary<string, object> Data => data ?? (data = Read());
 
-        public static int GetInt(string key, int defaultValue = 0)
-        {
-            return Data.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
-        }
-
-        public static float GetFloat(string key, float defaultValue = 0f)
-        {
-            return Data.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
-        }
-
-        public static string GetString(string key, string defaultValue = "")
-        {
-            return Data.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
-        }
-
-        public static void SetInt(string key, int value)
-        {
-            Set(key, value);
-        }
-
-        public static void SetFloat(string key, float value)
-        {
-            Set(key, value);
-        }
-
-        public static void SetString(string key, string value)
-        {
-            Set(key, value ?? "");
-        }
-
-        public static bool HasKey(string key)
-        {
-            return Data.ContainsKey(key);
-        }
+        public static int GetInt(string key, int defaultValue = 0) => Data.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
+        public static float GetFloat(string key, float defaultValue = 0f) => Data.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
+        public static string GetString(string key, string defaultValue = "") => Data.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
+        public static bool HasKey(string key) => Data.ContainsKey(key);
+        public static void SetInt(string key, int value) => Set(key, value);
+        public static void SetFloat(string key, float value) => Set(key, value);
+        public static void SetString(string key, string value) => Set(key, value ?? "");
+        public static void Save() => Write();
 
         public static void DeleteKey(string key)
         {
@@ -81,22 +47,17 @@ namespace UnityEngine
             Write();
         }
 
-        public static void Save()
-        {
-            Write();
-        }
-
         private static void Set(string key, object value)
         {
             Data[key] = value;
             Write();
         }
 
-        private static void Read()
+        private static Dictionary<string, object> Read()
         {
-            data = new Dictionary<string, object>();
+            var read = new Dictionary<string, object>();
             if (!File.Exists(FilePath))
-                return;
+                return read;
             foreach (var line in File.ReadAllLines(FilePath))
             {
                 var parts = line.Split('\t');
@@ -104,18 +65,19 @@ namespace UnityEngine
                     continue;
                 string key = Unescape(parts[1]), value = Unescape(parts[2]);
                 if (parts[0] == "i" && int.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i))
-                    data[key] = i;
+                    read[key] = i;
                 else if (parts[0] == "f" && float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out float f))
-                    data[key] = f;
+                    read[key] = f;
                 else if (parts[0] == "s")
-                    data[key] = value;
+                    read[key] = value;
             }
+            return read;
         }
 
         private static void Write()
         {
             var sb = new StringBuilder();
-            foreach (var pair in data)
+            foreach (var pair in Data)
             {
                 string type = pair.Value is int ? "i" : pair.Value is float ? "f" : "s";
                 string value = pair.Value is float f ? f.ToString("R", CultureInfo.InvariantCulture)
@@ -125,10 +87,8 @@ namespace UnityEngine
             File.WriteAllText(FilePath, sb.ToString());
         }
 
-        private static string Escape(string s)
-        {
-            return s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n").Replace("\r", "\\r");
-        }
+        private static string Escape(string s) =>
+            s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n").Replace("\r", "\\r");
 
         private static string Unescape(string s)
         {
@@ -138,11 +98,10 @@ namespace UnityEngine
                 char c = s[i];
                 if (c == '\\' && i + 1 < s.Length)
                 {
-                    char n = s[++i];
-                    sb.Append(n == 't' ? '\t' : n == 'n' ? '\n' : n == 'r' ? '\r' : n);
+                    c = s[++i];
+                    c = c == 't' ? '\t' : c == 'n' ? '\n' : c == 'r' ? '\r' : c;
                 }
-                else
-                    sb.Append(c);
+                sb.Append(c);
             }
             return sb.ToString();
         }

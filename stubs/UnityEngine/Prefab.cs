@@ -94,33 +94,27 @@ namespace UnityEngine
             if (!componentTypes.ContainsKey(name) && assemblies.Length != indexedAssemblies)
             {
                 indexedAssemblies = assemblies.Length;
-                componentTypes.Clear();
-                var fallback = new Dictionary<string, Type>();
                 foreach (var asm in assemblies)
-                {
-                    Type[] types;
-                    try
-                    {
-                        types = asm.GetTypes();
-                    }
-                    catch (ReflectionTypeLoadException e)
-                    {
-                        types = e.Types;
-                    }
-                    foreach (var t in types)
-                    {
-                        if (t == null || !typeof(Component).IsAssignableFrom(t) || t.IsAbstract || t.IsGenericTypeDefinition)
-                            continue;
-                        var table = t.Namespace == null || t.Namespace == "UnityEngine" ? componentTypes : fallback;
-                        if (!table.ContainsKey(t.Name))
-                            table[t.Name] = t;
-                    }
-                }
-                foreach (var pair in fallback)
-                    if (!componentTypes.ContainsKey(pair.Key))
-                        componentTypes[pair.Key] = pair.Value;
+                    foreach (var t in LoadableTypes(asm))
+                        if (t != null && typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !t.IsGenericTypeDefinition
+                            && (!componentTypes.TryGetValue(t.Name, out var known) || !Preferred(known) && Preferred(t)))
+                            componentTypes[t.Name] = t;
             }
             return componentTypes.TryGetValue(name, out var found) ? found : null;
+        }
+
+        private static bool Preferred(Type t) => t.Namespace == null || t.Namespace == "UnityEngine";
+
+        private static Type[] LoadableTypes(Assembly asm)
+        {
+            try
+            {
+                return asm.GetTypes();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                return e.Types;
+            }
         }
 
         private static void SetValue(Dictionary<string, GameObject> nodes, GameObject go, string componentName, string member, string text)

@@ -13,7 +13,12 @@ namespace UnityEngine
         public Vector3 localPosition { get; set; }
         public Vector3 localScale { get; set; } = Vector3.one;
         public Vector3 localEulerAngles { get; set; }
+        public Transform root => parentTransform is null ? this : parentTransform.root;
+        public int childCount => children.Count;
+        public Transform GetChild(int index) => children[index];
+        public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
 
+        /// <summary>World position: the parents' local positions added up.</summary>
         public Vector3 position
         {
             get { return parentTransform is null ? localPosition : parentTransform.position + localPosition; }
@@ -26,20 +31,7 @@ namespace UnityEngine
             set { SetParent(value, true); }
         }
 
-        public Transform root
-        {
-            get { return parentTransform is null ? this : parentTransform.root; }
-        }
-
-        public int childCount
-        {
-            get { return children.Count; }
-        }
-
-        public void SetParent(Transform p)
-        {
-            SetParent(p, true);
-        }
+        public void SetParent(Transform p) => SetParent(p, true);
 
         public void SetParent(Transform p, bool worldPositionStays)
         {
@@ -83,12 +75,9 @@ namespace UnityEngine
         }
 
         /// <summary>A child by a '/'-separated path of child names (inactive ones included).</summary>
-        public Transform Find(string path)
-        {
-            return Walk(this, path.Split('/'), 0, false);
-        }
+        public Transform Find(string path) => Walk(this, path.Split('/'), 0, false);
 
-        // Follows names (and "#i" = the i-th child, when allowIndex) from start on.
+        // Follows names (and "#i" = the i-th child, when allowIndex) from segment start on.
         internal static Transform Walk(Transform t, string[] segments, int start, bool allowIndex)
         {
             for (int i = start; i < segments.Length && !(t is null); i++)
@@ -96,34 +85,20 @@ namespace UnityEngine
                 string seg = segments[i];
                 if (seg.Length == 0 || seg == ".")
                     continue;
-                Transform next = null;
                 if (allowIndex && seg[0] == '#' && int.TryParse(seg.Substring(1), out int index))
-                    next = index >= 0 && index < t.children.Count ? t.children[index] : null;
+                    t = index >= 0 && index < t.children.Count ? t.children[index] : null;
                 else
-                    next = t.children.Find(c => c.name == seg);
-                t = next;
+                    t = t.children.Find(c => c.name == seg);
             }
             return t;
         }
 
-        public Transform GetChild(int index)
-        {
-            return children[index];
-        }
-
-        private IList Siblings
-        {
-            get { return parentTransform is null ? (IList)Engine.roots : parentTransform.children; }
-        }
-
-        public int GetSiblingIndex()
-        {
-            return parentTransform is null ? Engine.roots.IndexOf(gameObject) : parentTransform.children.IndexOf(this);
-        }
+        public int GetSiblingIndex() =>
+            parentTransform is null ? Engine.roots.IndexOf(gameObject) : parentTransform.children.IndexOf(this);
 
         public void SetSiblingIndex(int index)
         {
-            var list = Siblings;
+            var list = parentTransform is null ? (IList)Engine.roots : parentTransform.children;
             object item = parentTransform is null ? (object)gameObject : this;
             if (!list.Contains(item))
                 return;
@@ -131,19 +106,7 @@ namespace UnityEngine
             list.Insert(Mathf.Clamp(index, 0, list.Count), item);
         }
 
-        public void SetAsFirstSibling()
-        {
-            SetSiblingIndex(0);
-        }
-
-        public void SetAsLastSibling()
-        {
-            SetSiblingIndex(int.MaxValue);
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return children.ToArray().GetEnumerator();
-        }
+        public void SetAsFirstSibling() => SetSiblingIndex(0);
+        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
     }
 }

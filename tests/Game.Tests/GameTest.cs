@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -10,9 +11,16 @@ using Xunit;
 /// </summary>
 public abstract class GameTest : IDisposable
 {
+    /// <summary>
+    /// The engine logs an exception thrown in a message or coroutine and goes on, as Unity does;
+    /// a test fails on any.
+    /// </summary>
+    private readonly List<string> exceptions = new List<string>();
+
     protected GameTest()
     {
         Engine.Reset();
+        Application.logMessageReceived += OnLog;
         PlayerPrefs.DeleteAll();
         Engine.QuitRequested = false;
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
@@ -25,7 +33,15 @@ public abstract class GameTest : IDisposable
 
     public void Dispose()
     {
+        Application.logMessageReceived -= OnLog;
         Engine.Reset();
+        Assert.Empty(exceptions);
+    }
+
+    private void OnLog(string condition, string stackTrace, LogType type)
+    {
+        if (type == LogType.Exception)
+            exceptions.Add(condition + "\n" + stackTrace);
     }
 
     protected static PlayerInfo Player
