@@ -61,8 +61,8 @@ public static class Program
                     Console.WriteLine("not active: " + rest);
                 break;
             case "drag":
-                if (TwoPaths(rest, out var item, out var surface))
-                    UICamera.Drag(item, surface);
+                if (TwoPaths(rest, out var item, out var surface) && !UICamera.Drag(item, surface))
+                    Console.WriteLine("can't drag there: " + rest);
                 break;
             case "trigger":
                 if (TwoPaths(rest, out var target, out var other))

@@ -41,17 +41,22 @@ public static class UICamera
 
     /// <summary>
     /// Drags item onto surface through item's UIDragDropItem: OnDragDropStart(), OnDragDropMove
-    /// (surface position - item position), OnDragDropRelease(surface). Nothing happens when the item
-    /// is inactive or its UIDragDropItem missing or disabled.
+    /// (surface position - item position), OnDragDropRelease(surface). Nothing happens, and false is
+    /// returned, when the item is inactive or its UIDragDropItem missing or disabled, or when the
+    /// surface is inactive or its collider disabled (a pointer only hits enabled colliders).
     /// </summary>
-    public static void Drag(GameObject item, GameObject surface)
+    public static bool Drag(GameObject item, GameObject surface)
     {
-        if (item == null || surface == null || !item.activeInHierarchy)
-            return;
+        if (item == null || surface == null || !item.activeInHierarchy || !surface.activeInHierarchy)
+            return false;
+        Collider collider = surface.GetComponent<Collider>();
+        if (collider != null && !collider.enabled)
+            return false;
         UIDragDropItem drag = item.GetComponent<UIDragDropItem>();
         if (drag == null || !drag.enabled)
-            return;
+            return false;
         drag.DragOnto(surface);
+        return true;
     }
 
     /// <summary>
