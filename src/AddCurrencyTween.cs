@@ -11,7 +11,19 @@ public class AddCurrencyTween : MonoBehaviour
         Diamond,
     }
 
+    /// <summary>
+    /// Shows the currency's icons at the panel depth and plays their tweens from the start.
+    /// </summary>
     public void Show(Currency currency, int depth)
     {
+        gameObject.SetActive(true);
+        GetComponent<UIPanel>().depth = depth;
+        foreach (UISprite sprite in GetComponentsInChildren<UISprite>(true))
+            sprite.spriteName = currency == Currency.Gold ? GameConfigSelf.GoldIconName : GameConfigSelf.DiamondsIconName;
+        foreach (UITweener tween in GetComponentsInChildren<UITweener>(true))
+        {
+            tween.ResetToBeginning();
+            tween.PlayForward();
+        }
     }
 }

@@ -6,10 +6,19 @@ using UnityEngine;
 public class CellItem : MonoBehaviour
 {
     public int CellIndex;
+    private bool isLock;
 
     public MergeItem GetItem
     {
-        get { return null; }
+        get { return GetComponentInChildren<MergeItem>(true); }
+    }
+
+    /// <summary>
+    /// A locked cell takes no item.
+    /// </summary>
+    public bool IsLock
+    {
+        get { return isLock; }
     }
 
     public bool IsHaveMergeItem()
@@ -17,7 +26,20 @@ public class CellItem : MonoBehaviour
         return GetItem != null;
     }
 
+    public void SetLock(bool value)
+    {
+        isLock = value;
+        transform.Find("picLock").gameObject.SetActive(value);
+        GetComponent<BoxCollider>().enabled = !value;
+    }
+
+    /// <summary>
+    /// Destroys the item this cell holds.
+    /// </summary>
     public void RemoveItem()
     {
+        MergeItem item = GetItem;
+        if (item != null)
+            Destroy(item.gameObject);
     }
 }
