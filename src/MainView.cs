@@ -73,30 +73,30 @@ public class MainView : ViewBase
         AddClick("btnTreasureBox", () => SingletonSelf<ViewManager>.GetSingleton().OpenView<TreasureBoxView>(ViewName.TreasureBoxView));
         AddClick("btnStats", OnBtnStatsClick);
         RegisterGoldEvent();
-        EventDispatcher.Instance.AddListenerTrigger(EventNameList.OnDiamondsChange, OnDiamondsChange);
-        EventDispatcher.Instance.AddListenerTrigger(EventNameList.CreateMergeItem, OnCreateMergeItem);
-        EventDispatcher.Instance.AddListenerTrigger(EventNameList.OnRunwayAddItem, OnRunwayAddItem);
-        EventDispatcher.Instance.AddListenerTrigger(EventNameList.DeleteMergeItem, OnDeleteMergeItem);
-        EventDispatcher.Instance.AddListenerTrigger(EventNameList.OnDragItemStart, OnDragItemStart);
-        EventDispatcher.Instance.AddListenerTrigger(EventNameList.OnDragItemEnd, OnDragItemEnd);
-        EventDispatcher.Instance.AddListenerTrigger(EventNameList.OnItemMerge, OnItemMerge);
-        EventDispatcher.Instance.AddListenerTrigger(EventNameList.OnGoldTweenPlay, OnGoldTweenPlay);
-        EventDispatcher.Instance.AddListenerTrigger(EventNameList.OnShowQuestsNewIcon, OnShowQuestsNewIcon);
+        Listen(true);
     }
 
     public override void OnCancelEvent()
     {
         base.OnCancelEvent();
         EventDispatcher.Instance.RemoveListenerTrigger(EventNameList.OnGoldChange, OnGoldChange);
-        EventDispatcher.Instance.RemoveListenerTrigger(EventNameList.OnDiamondsChange, OnDiamondsChange);
-        EventDispatcher.Instance.RemoveListenerTrigger(EventNameList.CreateMergeItem, OnCreateMergeItem);
-        EventDispatcher.Instance.RemoveListenerTrigger(EventNameList.OnRunwayAddItem, OnRunwayAddItem);
-        EventDispatcher.Instance.RemoveListenerTrigger(EventNameList.DeleteMergeItem, OnDeleteMergeItem);
-        EventDispatcher.Instance.RemoveListenerTrigger(EventNameList.OnDragItemStart, OnDragItemStart);
-        EventDispatcher.Instance.RemoveListenerTrigger(EventNameList.OnDragItemEnd, OnDragItemEnd);
-        EventDispatcher.Instance.RemoveListenerTrigger(EventNameList.OnItemMerge, OnItemMerge);
-        EventDispatcher.Instance.RemoveListenerTrigger(EventNameList.OnGoldTweenPlay, OnGoldTweenPlay);
-        EventDispatcher.Instance.RemoveListenerTrigger(EventNameList.OnShowQuestsNewIcon, OnShowQuestsNewIcon);
+        Listen(false);
+    }
+
+    private void Listen(bool add)
+    {
+        Action<string, Action<object>> listen = EventDispatcher.Instance.RemoveListenerTrigger;
+        if (add)
+            listen = EventDispatcher.Instance.AddListenerTrigger;
+        listen(EventNameList.OnDiamondsChange, OnDiamondsChange);
+        listen(EventNameList.CreateMergeItem, OnCreateMergeItem);
+        listen(EventNameList.OnRunwayAddItem, OnRunwayAddItem);
+        listen(EventNameList.DeleteMergeItem, OnDeleteMergeItem);
+        listen(EventNameList.OnDragItemStart, OnDragItemStart);
+        listen(EventNameList.OnDragItemEnd, OnDragItemEnd);
+        listen(EventNameList.OnItemMerge, OnItemMerge);
+        listen(EventNameList.OnGoldTweenPlay, OnGoldTweenPlay);
+        listen(EventNameList.OnShowQuestsNewIcon, OnShowQuestsNewIcon);
     }
 
     private void AddClick(string button, EventDelegate.Callback call)
