@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -12,7 +13,8 @@ public class AddCurrencyTween : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows the currency's icons at the panel depth and plays their tweens from the start.
+    /// Shows the currency's icons at the panel depth and plays their tweens from the start; hides
+    /// again a second later.
     /// </summary>
     public void Show(Currency currency, int depth)
     {
@@ -25,5 +27,13 @@ public class AddCurrencyTween : MonoBehaviour
             tween.ResetToBeginning();
             tween.PlayForward();
         }
+        StopCoroutine("Hide");
+        StartCoroutine("Hide");
+    }
+
+    IEnumerator Hide()
+    {
+        yield return new WaitForSeconds(1);
+        gameObject.SetActive(false);
     }
 }

@@ -140,12 +140,14 @@ public class BoardTests : GameTest
         Assert.Equal("2", Text("LevelUpView/GroupLevel/lblLevel"));
         Assert.Equal("等级.1", Text("LevelUpView/GroupSlider/lblSliderStartLeve"));
         Assert.Equal("等级.7", Text("LevelUpView/GroupSlider/Reward3/lblLevel"));
+        Assert.Equal(1f / 6, Find("LevelUpView/GroupSlider/Slider/picFg").GetComponent<UISprite>().fillAmount, 3);
         Assert.Equal(GameConfigSelf.CellIconName, Icon("LevelUpView/GroupReward/RewardItem1/picIcon"));
         Assert.Equal("+500", Text("LevelUpView/GroupReward/RewardItem2/lblValue"));
         Assert.True(Active(Cell + "6/picLock"));
         Click("LevelUpView/btnClose");
         Assert.False(Active("LevelUpView"));
         Assert.False(Active(Cell + "6/picLock"));
+        Assert.Equal(GameConfigSelf.GoldIconName, Icon("MainView/AddCurrencyTween/picIcon"));
         Assert.Equal(9, GameManager.Instance.guideView.NowGuideID);
     }
 
