@@ -19,7 +19,9 @@ public class AddCurrencyTween : MonoBehaviour
     public void Show(Currency currency, int depth)
     {
         gameObject.SetActive(true);
-        GetComponent<UIPanel>().depth = depth;
+        // Drawn at that depth when the effect has its own panel.
+        if (GetComponent<UIPanel>() != null)
+            GetComponent<UIPanel>().depth = depth;
         foreach (UISprite sprite in GetComponentsInChildren<UISprite>(true))
             sprite.spriteName = currency == Currency.Gold ? GameConfigSelf.GoldIconName : GameConfigSelf.DiamondsIconName;
         foreach (UITweener tween in GetComponentsInChildren<UITweener>(true))
