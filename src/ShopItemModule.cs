@@ -26,21 +26,53 @@ public class ShopItemModule
         gift = new List<Shop_Config>();
         diamond = new List<Shop_Config>();
         surprise = new List<Shop_Config>();
+        foreach (Shop_Config config in LocalModelManager.GetSingleton().GetShop_ConfigModelInstance().GetAllElements())
+        {
+            if (config.type == 1)
+                gift.Add(config);
+            else if (config.type == 2)
+                diamond.Add(config);
+            else if (config.type == 3)
+                surprise.Add(config);
+        }
     }
 
+    private const string Key_LimitGiftStart = "LimitGiftStart";
+    /// <summary>
+    /// 计时用的钟（秒）：建模块时的真实时刻减去已走的游戏时间，加上 realtimeSinceStartup 即为现在
+    /// </summary>
+    private readonly double clockStart = (System.DateTime.UtcNow - System.DateTime.UnixEpoch).TotalSeconds
+        - UnityEngine.Time.realtimeSinceStartup;
+
+    /// <summary>
+    /// 限时礼包剩余秒数：从第一次询问起计 ShopLimitGiftTime 秒，开始时刻存于 PlayerPrefs
+    /// </summary>
     public int GetLeftLimitGiftTime()
     {
-        return 0;
+        double now = clockStart + UnityEngine.Time.realtimeSinceStartup;
+        double start = PlayerPrefsTool.GetDataForDouble(Key_LimitGiftStart, now);
+        PlayerPrefsTool.SaveData(Key_LimitGiftStart, start);
+        return System.Math.Max(0, (int)(GameConfigSelf.ShopLimitGiftTime - (now - start)));
     }
 
     public bool IsOpenLimitGift()
     {
-        return false;
+        return GetLeftLimitGiftTime() > 0;
     }
 
+    /// <summary>
+    /// "奖励ID:数量;奖励ID:数量"
+    /// </summary>
     public List<RewardItem> GetShopRewardItems(string rewardID)
     {
-        return new List<RewardItem>();
+        List<RewardItem> list = new List<RewardItem>();
+        foreach (string part in rewardID.Split(';'))
+        {
+            string[] pair = part.Split(':');
+            if (pair.Length == 2)
+                list.Add(new RewardItem(int.Parse(pair[0]), int.Parse(pair[1])));
+        }
+        return list;
     }
 
     public Item_Award GetItem_AwardByID(int id)
@@ -48,8 +80,35 @@ public class ShopItemModule
         return LocalModelManager.GetSingleton().GetItem_AwardModelInstance().GetElementById(id);
     }
 
+    /// <summary>
+    /// getWay 1 走支付，否则花 cost 钻石；付成后发放奖励
+    /// </summary>
     public void BuyItem(int configID)
     {
+        Shop_Config config = LocalModelManager.GetSingleton().GetShop_ConfigModelInstance().GetElementById(configID);
+        List<RewardItem> rewards = GetShopRewardItems(config.rewardID);
+        if (config.getWay == 1)
+        {
+            ViewTools.SetPurchaserLoading(true);
+            Purchasing.BillingStore.Purchase(GetShopPointByID(config.pointID).productId, (productId, paid) =>
+            {
+                ViewTools.SetPurchaserLoading(false);
+                if (paid)
+                {
+                    TipsView.ShowTips(GameConfigSelf.Tip_PurchaseSuccess);
+                    ViewTools.SendReward(rewards);
+                }
+                else
+                    TipsView.ShowTips(GameConfigSelf.Tip_PurchasePurchase);
+            });
+        }
+        else if (PlayerInfo.GetSingleton().Diamonds >= config.cost)
+        {
+            ViewTools.DoConsume(ItemType.Diamon, -config.cost);
+            ViewTools.SendReward(rewards);
+        }
+        else
+            TipsView.ShowTips(GameConfigSelf.Tip_LackOfDiamonds);
     }
 
     public static Shop_Point GetShopPointByID(int id)
