@@ -11,8 +11,7 @@ public class GiftShopTests : GameTest
 
     private static void OpenShop()
     {
-        ViewManager.GetSingleton().OpenView<ShopGiftView>(ViewName.ShopGiftView);
-        Engine.Step(Engine.FrameStep);
+        Click("MainView/GroupButton/btnShopGift");
     }
 
     [Fact]
@@ -91,5 +90,45 @@ public class GiftShopTests : GameTest
         Click(Gift + "2/btnBuy");
         Assert.Equal(30, Player.Diamonds);
         Assert.Null(View<LoadingStoreView>("LoadingStoreView"));
+    }
+
+    [Fact]
+    public void ClosingHandsTheGoldLabelBackToMainView()
+    {
+        OpenShop();
+        Player.Gold = 12000;
+        Wait(1);
+        Assert.Equal("12,000", Text("ShopGiftView/GroupUp/lblGoldValue"));
+        Click("ShopGiftView/GroupClose/btnClose");
+        Assert.False(Active("ShopGiftView"));
+        Player.Gold = 15000;
+        Wait(1);
+        Assert.Equal("15,000", Text("MainView/GroupUp/lblGoldValue"));
+        Assert.Equal("12,000", Text("ShopGiftView/GroupUp/lblGoldValue"));
+    }
+
+    [Fact]
+    public void LevelFivePopsTheDiscountOfferWhichBuysThroughBilling()
+    {
+        Player.Level = 4;
+        Player.UnLockMaxItemLevel = 4;
+        EventDispatcher.Instance.InvokeTrigger(EventNameList.CreateMergeItem, CreateItemType.Buy, 4);
+        EventDispatcher.Instance.InvokeTrigger(EventNameList.CreateMergeItem, CreateItemType.Buy, 4);
+        UICamera.Drag(Find("MainView/GroupCell/Cell1/MergeItem"), Find("MainView/GroupCell/Cell0/MergeItem"));
+        Wait(1);
+        Click("LevelUpView/btnClose");
+        Assert.Equal(5, Player.Level);
+        Assert.True(Active("DiscountPopupView"));
+        Assert.True(GameManager.Instance.isShowDiscountPopup);
+        Assert.Equal("首次打折礼包", Text("DiscountPopupView/lblTitle"));
+        Assert.Equal("¥6", Text("DiscountPopupView/lblOldPrice"));
+        Assert.Equal("¥3", Text("DiscountPopupView/lblPrice"));
+        BillingStore.SetPaidForTest(true);
+        int diamonds = Player.Diamonds;
+        Click("DiscountPopupView/btnBuy");
+        Assert.False(Active("DiscountPopupView"));
+        Assert.False(GameManager.Instance.isShowDiscountPopup);
+        Assert.Equal(diamonds + 50, Player.Diamonds);
+        Assert.Equal(GameConfigSelf.Tip_PurchaseSuccess, Text("TipsView/Label"));
     }
 }
