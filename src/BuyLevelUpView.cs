@@ -70,6 +70,7 @@ public class BuyLevelUpView : ViewBase
         lblLevel.text = "等级." + buyItemData.Data.level.ToString();
         // Holds a flag for the game while the view is open; OnClose clears it.
         GameManager.isItemLevelUping = true;
+        btnDiamond.gameObject.SetActive(true);
         btnVideo.gameObject.SetActive(true);
         TweenElement tween = null;
         tween = ViewTools.ResetTweenElement(tween, groupInfo, TweentriggerType._selected, 0);

@@ -15,10 +15,24 @@ public class ShopItemModule
             listData.Add(new ShopItemData(item));
     }
 
+    /// <summary>
+    /// How a dragon of that level is bought now, by the row of UnLockMaxItemLevel: Lock above it,
+    /// Gold up to its unlockLevelByGold, Diamonds up to its unlockLevelByDiamond, None between
+    /// that and the max. Returns the highest level buyable with gold now.
+    /// </summary>
     public int GetCanBuyMaxLevel(out ShopUnLockType type, int level)
     {
-        type = ShopUnLockType.None;
-        return 0;
+        int maxLevel = SingletonSelf<PlayerInfo>.GetSingleton().UnLockMaxItemLevel;
+        MergeItem_Item data = ModuleManager.GetMergeItemModule().GetDataByLevel(maxLevel).Data;
+        if (level > maxLevel)
+            type = ShopUnLockType.Lock;
+        else if (level <= data.unlockLevelByGold)
+            type = ShopUnLockType.Gold;
+        else if (level <= data.unlockLevelByDiamond)
+            type = ShopUnLockType.Diamonds;
+        else
+            type = ShopUnLockType.None;
+        return data.unlockLevelByGold;
     }
 
     public void GetShopConfigs(out List<Shop_Config> gift, out List<Shop_Config> diamond, out List<Shop_Config> surprise)
