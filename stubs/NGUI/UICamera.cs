@@ -41,22 +41,18 @@ public static class UICamera
 
     /// <summary>
     /// Drags item onto surface through item's UIDragDropItem: OnDragDropStart(), OnDragDropMove
-    /// (surface position - item position), OnDragDropRelease(surface). Nothing happens, and false is
-    /// returned, when the item is inactive or its UIDragDropItem missing or disabled, or when the
-    /// surface is inactive or its collider disabled (a pointer only hits enabled colliders).
+    /// (surface position - item position), OnDragDropRelease(surface). False when nothing happens
+    /// (the item inactive, its UIDragDropItem missing or disabled) or when the surface can't be hit
+    /// (inactive, or its collider disabled) and the item is dropped back where it was.
     /// </summary>
     public static bool Drag(GameObject item, GameObject surface)
     {
-        if (item == null || surface == null || !item.activeInHierarchy || !surface.activeInHierarchy)
-            return false;
-        Collider collider = surface.GetComponent<Collider>();
-        if (collider != null && !collider.enabled)
+        if (item == null || surface == null || !item.activeInHierarchy)
             return false;
         UIDragDropItem drag = item.GetComponent<UIDragDropItem>();
         if (drag == null || !drag.enabled)
             return false;
-        drag.DragOnto(surface);
-        return true;
+        return drag.DragOnto(surface);
     }
 
     /// <summary>
