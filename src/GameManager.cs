@@ -69,6 +69,8 @@ public class GameManager : MonoBehaviour
         guideView = guide.AddComponent<GuideView>();
 
         SingletonSelf<ViewManager>.GetSingleton().OpenView<MainView>(ViewName.MainView);
+        // A quest completed before this start still marks the quest button.
+        ViewTools.CheckQuestsIsComplete();
     }
 
     void Update()
