@@ -41,17 +41,18 @@ public static class UICamera
 
     /// <summary>
     /// Drags item onto surface through item's UIDragDropItem: OnDragDropStart(), OnDragDropMove
-    /// (surface position - item position), OnDragDropRelease(surface). Nothing happens when the item
-    /// is inactive or its UIDragDropItem missing or disabled.
+    /// (surface position - item position), OnDragDropRelease(surface). False when nothing happens
+    /// (the item inactive, its UIDragDropItem missing or disabled) or when the surface can't be hit
+    /// (inactive, or its collider disabled) and the item is dropped back where it was.
     /// </summary>
-    public static void Drag(GameObject item, GameObject surface)
+    public static bool Drag(GameObject item, GameObject surface)
     {
         if (item == null || surface == null || !item.activeInHierarchy)
-            return;
+            return false;
         UIDragDropItem drag = item.GetComponent<UIDragDropItem>();
         if (drag == null || !drag.enabled)
-            return;
-        drag.DragOnto(surface);
+            return false;
+        return drag.DragOnto(surface);
     }
 
     /// <summary>
