@@ -8,7 +8,7 @@ using Xunit;
 
 public class CoreTests : GameTest
 {
-    [Fact(Skip = "waits for the MainView prefab of branch board")]
+    [Fact]
     public void PlayerStartsTheGameShowsGoldAndDiamondsAndQuits()
     {
         // The Player builds its own scene, as it does when started by hand.
