@@ -1,5 +1,5 @@
-// Stand-in for the MachbirdSDK of GameCenter (the publisher's SDK is not available here): only the
-// player's consent to personalized ads, kept in PlayerPrefs (on until the player turns it off).
+// Stand-in for the MachbirdSDK of GameCenter: only the player's consent to personalized ads, kept
+// in PlayerPrefs (on until the player turns it off).
 using UnityEngine;
 
 namespace GameCenter.Util

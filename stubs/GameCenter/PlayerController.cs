@@ -1,22 +1,18 @@
-// Stand-in for GameCenter's video PlayerController (the publisher's SDK is not available here):
-// there is no video here; playing and stopping are logged and remembered.
+// Stand-in for GameCenter's video PlayerController: there is no video here; playing and stopping
+// are logged.
 using UnityEngine;
 
 namespace GameCenter.Video
 {
     public class PlayerController
     {
-        public bool IsPlaying { get; private set; }
-
         public void Play()
         {
-            IsPlaying = true;
             Debug.Log("[video] play");
         }
 
         public void StopPlay()
         {
-            IsPlaying = false;
             Debug.Log("[video] stop");
         }
     }

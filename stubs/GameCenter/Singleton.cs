@@ -1,5 +1,4 @@
-// Stand-in for GameCenter's Singleton<T> (the publisher's SDK is not available here): one shared
-// instance of T, made on first use.
+// Stand-in for GameCenter's Singleton<T>: one shared instance of T, made on first use.
 namespace GameCenter.Util
 {
     public class Singleton<T> where T : new()

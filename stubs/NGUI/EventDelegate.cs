@@ -1,5 +1,4 @@
-// Stand-in for NGUI's EventDelegate (the UI toolkit is not available here): a callback kept in a
-// list such as UIButton.onClick.
+// Stand-in for NGUI's EventDelegate: a callback kept in a list such as UIButton.onClick.
 using System.Collections.Generic;
 
 public class EventDelegate

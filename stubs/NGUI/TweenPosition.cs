@@ -1,5 +1,4 @@
-// Stand-in for NGUI's TweenPosition (the UI toolkit is not available here): a UITweener that animates
-// nothing.
+// Stand-in for NGUI's TweenPosition: a UITweener that animates nothing.
 public class TweenPosition : UITweener
 {
 }

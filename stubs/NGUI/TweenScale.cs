@@ -1,5 +1,4 @@
-// Stand-in for NGUI's TweenScale (the UI toolkit is not available here): a UITweener that animates
-// nothing.
+// Stand-in for NGUI's TweenScale: a UITweener that animates nothing.
 public class TweenScale : UITweener
 {
 }

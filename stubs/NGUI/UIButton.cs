@@ -1,8 +1,8 @@
-// Stand-in for NGUI's UIButton (the UI toolkit is not available here): a clickable button. The host
-// clicks it through UICamera.Click, which runs onClick only while the object is active, the
-// behaviour enabled and isEnabled true. The sprite names are shown on the UISprite of the same
-// object: normalSprite while isEnabled, disabledSprite (when set) while not. Nothing is pressed and
-// held here, so pressedSprite is only kept.
+// Stand-in for NGUI's UIButton: a clickable button. The host clicks it through UICamera.Click,
+// which runs onClick only while the object is active, the behaviour enabled and isEnabled true. The
+// sprite names are shown on the UISprite of the same object: normalSprite while isEnabled,
+// disabledSprite (when set) while not. Nothing is pressed and held here, so pressedSprite is
+// ignored.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -12,7 +12,6 @@ public class UIButton : MonoBehaviour
 
     [SerializeField] private bool clickable = true;
     [SerializeField] private string normalName;
-    [SerializeField] private string pressedName;
     [SerializeField] private string disabledName;
 
     public bool isEnabled
@@ -23,19 +22,16 @@ public class UIButton : MonoBehaviour
 
     public string normalSprite
     {
-        get { return normalName; }
         set { normalName = value; ShowState(); }
     }
 
     public string pressedSprite
     {
-        get { return pressedName; }
-        set { pressedName = value; }
+        set { }
     }
 
     public string disabledSprite
     {
-        get { return disabledName; }
         set { disabledName = value; ShowState(); }
     }
 

@@ -1,5 +1,5 @@
-// Stand-in for NGUI's UICamera (the UI toolkit is not available here): the input. There is no
-// screen or touch here; the host (example/Player, tests) acts through these calls instead.
+// Stand-in for NGUI's UICamera: the input. There is no screen or touch here; the host
+// (example/Player, tests) acts through these calls instead.
 using System;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
@@ -63,7 +63,7 @@ public static class UICamera
     {
         if (scrollView == null || !scrollView.activeInHierarchy)
             return;
-        foreach (UIWrapContent wrap in UIWrapContent.FindUnder(scrollView.transform, true))
+        foreach (UIWrapContent wrap in UIWrapContent.FindUnder(scrollView.transform))
             wrap.MoveRows(rows);
     }
 

@@ -1,6 +1,6 @@
-// Stand-in for NGUI's UIDragDropItem (the UI toolkit is not available here): an object the player
-// drags. The host drags it onto a surface through UICamera.Drag: start, one move by the distance to
-// the surface, release on the surface. Subclasses override the three steps.
+// Stand-in for NGUI's UIDragDropItem: an object the player drags. The host drags it onto a surface
+// through UICamera.Drag: start, one move by the distance to the surface, release on the surface.
+// Subclasses override the three steps.
 using UnityEngine;
 
 public class UIDragDropItem : MonoBehaviour

@@ -1,5 +1,4 @@
-// Stand-in for NGUI's UIEventListener (the UI toolkit is not available here): a per-object click
-// callback, run by UICamera.Click.
+// Stand-in for NGUI's UIEventListener: a per-object click callback, run by UICamera.Click.
 using UnityEngine;
 
 public class UIEventListener : MonoBehaviour

@@ -1,13 +1,11 @@
-// Stand-in for NGUI's UIGrid (the UI toolkit is not available here): lays its active children out
-// in cells, in sibling order, on Start and on Reposition. With maxPerLine 0 they form one column at
-// (0, -i * cellHeight); with maxPerLine > 0, rows of that many, cellWidth apart.
+// Stand-in for NGUI's UIGrid: lays its active children out in sibling order, on Start and on
+// Reposition, in one column at (0, -i * cellHeight).
 using UnityEngine;
 
 public class UIGrid : MonoBehaviour
 {
     public float cellWidth = 200f;
     public float cellHeight = 200f;
-    public int maxPerLine;
 
     private void Start()
     {
@@ -23,14 +21,7 @@ public class UIGrid : MonoBehaviour
             Transform child = transform.GetChild(i);
             if (!child.gameObject.activeSelf)
                 continue;
-            float x = 0f;
-            int row = n;
-            if (maxPerLine > 0)
-            {
-                x = (n % maxPerLine) * cellWidth;
-                row = n / maxPerLine;
-            }
-            child.localPosition = new Vector3(x, -row * cellHeight, child.localPosition.z);
+            child.localPosition = new Vector3(0f, -n * cellHeight, child.localPosition.z);
             n++;
         }
     }

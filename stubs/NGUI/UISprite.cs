@@ -1,5 +1,5 @@
-// Stand-in for NGUI's UISprite (the UI toolkit is not available here): a widget showing one named
-// sprite of an atlas. Only the names and the fill are kept; nothing is drawn.
+// Stand-in for NGUI's UISprite: a widget showing one named sprite of an atlas. Only the names and
+// the fill are kept; nothing is drawn.
 public class UISprite : UIWidget
 {
     public string spriteName;

@@ -1,5 +1,5 @@
-// Stand-in for NGUI's UITexture (the UI toolkit is not available here): a widget showing a whole
-// texture. The texture is only kept; nothing is drawn.
+// Stand-in for NGUI's UITexture: a widget showing a whole texture. The texture is only kept;
+// nothing is drawn.
 using UnityEngine;
 
 public class UITexture : UIWidget

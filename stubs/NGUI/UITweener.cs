@@ -1,6 +1,5 @@
-// Stand-in for NGUI's UITweener (the UI toolkit is not available here): an animation between two
-// states. Nothing is animated: playing finishes at once; tweenFactor tells where it stands
-// (0 at the beginning, 1 at the end).
+// Stand-in for NGUI's UITweener: an animation between two states. Nothing is animated: playing
+// finishes at once; tweenFactor tells where it stands (0 at the beginning, 1 at the end).
 using UnityEngine;
 
 public class UITweener : MonoBehaviour

@@ -1,8 +1,8 @@
-// Stand-in for NGUI's UIWrapContent (the UI toolkit is not available here): a few pooled rows that
-// show a window of a long list. The window's first row starts at 0 and moves by whole rows when
-// the host scrolls (UICamera.Scroll); it stays within 0..(rows in range - children). On Start and
-// on each scroll, child i gets onInitializeItem(child, i, realIndex) with realIndex = -(first + i),
-// only when minIndex <= realIndex <= maxIndex: the list runs downward with negative indices.
+// Stand-in for NGUI's UIWrapContent: a few pooled rows that show a window of a long list. The
+// window's first row starts at 0 and moves by whole rows when the host scrolls (UICamera.Scroll);
+// it stays within 0..(rows in range - children). On Start and on each scroll, child i gets
+// onInitializeItem(child, i, realIndex) with realIndex = -(first + i), only when minIndex <=
+// realIndex <= maxIndex: the list runs downward with negative indices.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -29,14 +29,6 @@ public class UIWrapContent : MonoBehaviour
         ShowRows();
     }
 
-    /// <summary>Back to the first row; the children are refreshed when the object is active.</summary>
-    internal void ResetRows()
-    {
-        first = 0;
-        if (gameObject.activeInHierarchy)
-            ShowRows();
-    }
-
     private void ShowRows()
     {
         List<GameObject> children = new List<GameObject>();
@@ -57,22 +49,22 @@ public class UIWrapContent : MonoBehaviour
         }
     }
 
-    /// <summary>The UIWrapContents on root and under it, depth first (only active ones when asked).</summary>
-    internal static List<UIWrapContent> FindUnder(Transform root, bool activeOnly)
+    /// <summary>The active UIWrapContents on root and under it, depth first.</summary>
+    internal static List<UIWrapContent> FindUnder(Transform root)
     {
         List<UIWrapContent> found = new List<UIWrapContent>();
-        Collect(root, activeOnly, found);
+        Collect(root, found);
         return found;
     }
 
-    private static void Collect(Transform node, bool activeOnly, List<UIWrapContent> found)
+    private static void Collect(Transform node, List<UIWrapContent> found)
     {
-        if (activeOnly && !node.gameObject.activeInHierarchy)
+        if (!node.gameObject.activeInHierarchy)
             return;
         UIWrapContent wrap = node.GetComponent<UIWrapContent>();
         if (wrap != null)
             found.Add(wrap);
         for (int i = 0; i < node.childCount; i++)
-            Collect(node.GetChild(i), activeOnly, found);
+            Collect(node.GetChild(i), found);
     }
 }

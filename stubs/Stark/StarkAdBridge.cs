@@ -1,8 +1,8 @@
 // Stand-in for the Stark ad platform (its SDK is not available here): an IBridge whose ads play at
 // once, with no network and nothing shown. A load succeeds at once unless the device has no network
-// (Application.internetReachability == NotReachable), then it fails with "no network". An ad is
-// ready while loaded and the network is there; showing an interstitial or reward ad uses it up
-// until it is loaded again. A banner stays loaded when shown or hidden. Every step is logged "[ad] ...".
+// (Application.internetReachability == NotReachable). An ad is ready while loaded and the network is
+// there; showing an interstitial or reward ad uses it up until it is loaded again. Every step is
+// logged "[ad] ...". The game sets no load listeners and uses no banner: those members do nothing.
 using System;
 using Stark.Library;
 using UnityEngine;
@@ -14,23 +14,13 @@ namespace Stark
         private bool consent = true;
 
         private bool interstitialLoaded;
-        private Action interstitialLoadSuccess;
-        private Action<string> interstitialLoadFail;
         private Action interstitialShowed;
         private Action interstitialClosed;
 
         private bool rewardLoaded;
-        private Action rewardLoadSuccess;
-        private Action<string> rewardLoadFail;
         private Action rewardShowed;
         private Action rewardClosed;
         private Action rewardEarned;
-
-        private bool bannerLoaded;
-        private bool bannerShown;
-        private Action bannerLoadSuccess;
-        private Action<string> bannerLoadFail;
-        private Action bannerImpressed;
 
         public void Init()
         {
@@ -40,7 +30,6 @@ namespace Stark
         public void SetStarkConsentEnable(bool enable)
         {
             consent = enable;
-            Debug.Log("[ad] consent " + (enable ? "on" : "off"));
         }
 
         public bool GetStarkConsentEnable()
@@ -52,16 +41,14 @@ namespace Stark
 
         public void SetLoadInterstitialAdListener(Action onSuccess, Action<string> onFail)
         {
-            interstitialLoadSuccess = onSuccess;
-            interstitialLoadFail = onFail;
         }
 
         public void LoadInterstitialAd()
         {
-            if (!CanLoad("interstitial", interstitialLoadFail))
+            if (!CanLoad("interstitial"))
                 return;
             interstitialLoaded = true;
-            Loaded("interstitial", interstitialLoadSuccess);
+            Debug.Log("[ad] interstitial loaded");
         }
 
         public bool IsInterstitialAdReady()
@@ -93,16 +80,14 @@ namespace Stark
 
         public void SetLoadRewardAdListener(Action onSuccess, Action<string> onFail)
         {
-            rewardLoadSuccess = onSuccess;
-            rewardLoadFail = onFail;
         }
 
         public void LoadRewardAd()
         {
-            if (!CanLoad("reward", rewardLoadFail))
+            if (!CanLoad("reward"))
                 return;
             rewardLoaded = true;
-            Loaded("reward", rewardLoadSuccess);
+            Debug.Log("[ad] reward loaded");
         }
 
         public bool IsRewardAdReady()
@@ -137,55 +122,31 @@ namespace Stark
 
         public void SetLoadBannerAdListener(Action onSuccess, Action<string> onFail)
         {
-            bannerLoadSuccess = onSuccess;
-            bannerLoadFail = onFail;
         }
 
         public void LoadBannerAd()
         {
-            if (!CanLoad("banner", bannerLoadFail))
-                return;
-            bannerLoaded = true;
-            Loaded("banner", bannerLoadSuccess);
         }
 
         public bool IsBannerAdReady()
         {
-            return bannerLoaded && IsReachable();
+            return false;
         }
 
         public void SetShowBannerAdListener(Action onAdImpressed, Action onAdClicked)
         {
-            bannerImpressed = onAdImpressed;
         }
 
         public void ShowBannerAd(BannerAdPosition bannerAdPosition)
         {
-            if (!IsBannerAdReady())
-            {
-                Debug.Log("[ad] banner not ready");
-                return;
-            }
-            bannerShown = true;
-            Debug.Log("[ad] banner shown at " + bannerAdPosition);
-            Call(bannerImpressed);
         }
 
         public void HideBannerAd()
         {
-            if (!bannerShown)
-                return;
-            bannerShown = false;
-            Debug.Log("[ad] banner hidden");
         }
 
         public void Destroy()
         {
-            interstitialLoaded = false;
-            rewardLoaded = false;
-            bannerLoaded = false;
-            bannerShown = false;
-            Debug.Log("[ad] destroyed");
         }
 
         private static bool IsReachable()
@@ -193,21 +154,13 @@ namespace Stark
             return Application.internetReachability != NetworkReachability.NotReachable;
         }
 
-        /// <summary>False, after telling onFail, when there is no network to load with.</summary>
-        private static bool CanLoad(string kind, Action<string> onFail)
+        /// <summary>False, after logging it, when there is no network to load with.</summary>
+        private static bool CanLoad(string kind)
         {
             if (IsReachable())
                 return true;
             Debug.Log("[ad] " + kind + " load failed: no network");
-            if (onFail != null)
-                onFail("no network");
             return false;
-        }
-
-        private static void Loaded(string kind, Action onSuccess)
-        {
-            Debug.Log("[ad] " + kind + " loaded");
-            Call(onSuccess);
         }
 
         private static void Call(Action action)

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: the attributes scripts put on fields and classes, the namespaces the
+// Stand-in for the Unity engine: the attributes scripts put on fields, the namespaces the
 // game imports without using their types (UnityEngine.UI, .Events, .Serialization), and
 // UnityEngine.Networking.UnityWebRequest.EscapeURL.
 using System;
@@ -13,19 +13,6 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class HideInInspector : Attribute
     {
-    }
-
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class DisallowMultipleComponent : Attribute
-    {
-    }
-
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-    public sealed class RequireComponent : Attribute
-    {
-        public readonly Type[] types;
-
-        public RequireComponent(Type type, Type type2 = null) => types = new[] { type, type2 };
     }
 }
 

@@ -14,13 +14,11 @@ namespace UnityEngine
     {
         private const BindingFlags Fields = BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-        internal static Object Clone(Object original, Transform parent, bool worldPositionStays)
+        internal static Object Clone(Object original)
         {
             if (original == null)
                 throw new ArgumentException("The Object you want to instantiate is null.");
-            GameObject source = original as GameObject ?? (original as Component)?.gameObject;
-            if (source is null)
-                return original.CloneAsset();
+            GameObject source = original as GameObject ?? ((Component)original).gameObject;
 
             var map = new Dictionary<object, Object>(ReferenceEqualityComparer.Instance);
             var pairs = new List<KeyValuePair<Component, Component>>();
@@ -29,31 +27,21 @@ namespace UnityEngine
             foreach (var pair in pairs)
                 CopyFields(pair.Key, pair.Value, typeof(Component), map, 0);
 
-            if (parent == null)
-                parent = null;
-            if (parent is null || worldPositionStays)
-                copy.transform.localPosition = source.transform.position;
-            if (!(parent is null))
-                copy.transform.SetParent(parent, worldPositionStays);
-            if (parent is null || parent.gameObject.inScene)
-            {
-                SetInScene(copy);
-                if (parent is null)
-                    Engine.roots.Add(copy);
-                copy.RefreshActive();
-            }
+            copy.transform.localPosition = source.transform.position;
+            SetInScene(copy);
+            Engine.roots.Add(copy);
+            copy.RefreshActive();
             return map[original];
         }
 
         private static GameObject CopyNode(GameObject src, Dictionary<object, Object> map, List<KeyValuePair<Component, Component>> pairs)
         {
-            var go = new GameObject(src.name, false) { tag = src.tag, layer = src.layer };
+            var go = new GameObject(src.name, false) { tag = src.tag };
             go.SetActive(src.activeSelf);
             map[src] = go;
             map[src.transform] = go.transform;
             go.transform.localPosition = src.transform.localPosition;
             go.transform.localScale = src.transform.localScale;
-            go.transform.localEulerAngles = src.transform.localEulerAngles;
             foreach (var c in src.components)
             {
                 if (c is Transform)
@@ -93,7 +81,7 @@ namespace UnityEngine
 
         private static bool Serializable(Type t)
         {
-            if (t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(decimal))
+            if (t.IsPrimitive || t.IsEnum || t == typeof(string))
                 return true;
             if (typeof(Object).IsAssignableFrom(t))
                 return true;
@@ -115,7 +103,7 @@ namespace UnityEngine
             if (value is Object o)
                 return map.TryGetValue(o, out var mapped) ? mapped : o;
             var t = value.GetType();
-            if (t.IsPrimitive || t.IsEnum || value is string || value is decimal
+            if (t.IsPrimitive || t.IsEnum || value is string
                 || value is Vector2 || value is Vector3 || value is Color)
                 return value;
             if (depth > 10)

@@ -5,7 +5,6 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled = true;
-        public bool isTrigger;
     }
 
     public class BoxCollider : Collider
@@ -14,7 +13,6 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        public bool enabled = true;
         [SerializeField] private Material[] m_Materials = { new Material { name = "Default-Material" } };
         private bool ownMaterials;   // this renderer's own copies made (on first use, as Unity does)
 
@@ -29,17 +27,6 @@ namespace UnityEngine
                 }
                 return m_Materials;
             }
-            set
-            {
-                m_Materials = value ?? new Material[0];
-                ownMaterials = true;
-            }
-        }
-
-        public Material material
-        {
-            get { return materials.Length > 0 ? materials[0] : null; }
-            set { materials = new[] { value }; }
         }
     }
 
@@ -51,23 +38,20 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1f;
         public bool mute;
         public bool loop;
-
-        public bool isPlaying { get; private set; }
 
         public void Play()
         {
             if (clip == null)
                 return;
-            isPlaying = true;
             if (!mute)
                 Debug.Log("[music] " + clip.name);
         }
 
-        public void Stop() => isPlaying = false;
-        public void PlayOneShot(AudioClip oneShot) => PlayOneShot(oneShot, 1f);
+        public void Stop()
+        {
+        }
 
         public void PlayOneShot(AudioClip oneShot, float volumeScale)
         {

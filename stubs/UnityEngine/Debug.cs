@@ -7,15 +7,9 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Write(message, "", LogType.Log);
-        public static void Log(object message, Object context) => Log(message);
         public static void LogWarning(object message) => Write(message, "", LogType.Warning);
-        public static void LogWarning(object message, Object context) => LogWarning(message);
         public static void LogError(object message) => Write(message, "", LogType.Error);
-        public static void LogError(object message, Object context) => LogError(message);
-        public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
-        public static void LogWarningFormat(string format, params object[] args) => LogWarning(string.Format(format, args));
-        public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
-        public static void LogException(Exception exception, Object context = null) =>
+        public static void LogException(Exception exception) =>
             Write(exception.GetType().Name + ": " + exception.Message, exception.StackTrace ?? "", LogType.Exception);
 
         private static void Write(object message, string stackTrace, LogType type)

@@ -14,7 +14,6 @@ namespace UnityEngine
         public static float FrameStep = 0.1f;
         public static Action<int> SceneBuilder;
         public static bool QuitRequested;
-        public static event Action Quit;
 
         internal static readonly List<GameObject> roots = new List<GameObject>();
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
@@ -23,20 +22,18 @@ namespace UnityEngine
         private static HashSet<KeyCode> keysPending = new HashSet<KeyCode>(), keysThisFrame = new HashSet<KeyCode>();
         private static readonly Dictionary<string, MethodInfo> messageCache = new Dictionary<string, MethodInfo>();
 
-        internal static double clock, unscaledClock;
-        internal static float deltaTime, unscaledDeltaTime, timeScale = 1f;
+        internal static double clock;
+        internal static float deltaTime;
         internal static int frameCount;
 
         /// <summary>Live root objects, in creation order.</summary>
         public static List<GameObject> Roots => roots;
 
-        /// <summary>One frame: clock += dt; pending Start(); Update(); coroutines; LateUpdate(); timed Destroy.</summary>
+        /// <summary>One frame: clock += dt; pending Start(); Update(); coroutines; timed Destroy.</summary>
         public static void Step(float dt)
         {
             frameCount++;
-            unscaledDeltaTime = dt;
-            deltaTime = dt * timeScale;
-            unscaledClock += dt;
+            deltaTime = dt;
             clock += deltaTime;
             keysThisFrame = keysPending;
             keysPending = new HashSet<KeyCode>();
@@ -67,9 +64,6 @@ namespace UnityEngine
                     Advance(co);
             }
             coroutines.RemoveAll(co => co.done);
-            foreach (var b in behaviours.ToArray())
-                if (b.started && b.isActiveAndEnabled)
-                    Send(b, "LateUpdate");
             foreach (var due in timedDestroys.FindAll(d => d.Value <= clock + 1e-5))
             {
                 timedDestroys.Remove(due);
@@ -81,9 +75,9 @@ namespace UnityEngine
         /// <summary>Frames of FrameStep until the clock has advanced by seconds.</summary>
         public static void Run(float seconds)
         {
-            double end = unscaledClock + seconds;
-            while (unscaledClock < end - 1e-5)
-                Step((float)Math.Min(FrameStep, end - unscaledClock));
+            double end = clock + seconds;
+            while (clock < end - 1e-5)
+                Step((float)Math.Min(FrameStep, end - clock));
         }
 
         /// <summary>Destroys every scene object; clock to 0; no pending input, coroutines or timed destroys.</summary>
@@ -97,9 +91,8 @@ namespace UnityEngine
             timedDestroys.Clear();
             keysPending.Clear();
             keysThisFrame.Clear();
-            clock = unscaledClock = 0;
-            deltaTime = unscaledDeltaTime = 0;
-            timeScale = 1f;
+            clock = 0;
+            deltaTime = 0;
             frameCount = 0;
             QuitRequested = false;
             Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
@@ -108,8 +101,8 @@ namespace UnityEngine
 
         /// <summary>
         /// '/'-separated; the first segment is the first object of that name anywhere in the scene
-        /// (depth-first over the roots; "#i" = the i-th root), the rest are child names or "#i" (the
-        /// i-th child). Inactive objects are found too. Null when absent.
+        /// (depth-first over the roots), the rest are child names or "#i" (the i-th child). Inactive
+        /// objects are found too. Null when absent.
         /// </summary>
         public static GameObject Find(string path)
         {
@@ -117,12 +110,9 @@ namespace UnityEngine
                 return null;
             var segments = path.Trim().Split('/');
             Transform start = null;
-            if (segments[0].StartsWith("#") && int.TryParse(segments[0].Substring(1), out int index))
-                start = index >= 0 && index < roots.Count ? roots[index].transform : null;
-            else
-                foreach (var root in roots)
-                    if (!((start = FindByName(root.transform, segments[0])) is null))
-                        break;
+            foreach (var root in roots)
+                if (!((start = FindByName(root.transform, segments[0])) is null))
+                    break;
             var found = start is null ? null : Transform.Walk(start, segments, 1, true);
             return found is null ? null : found.gameObject;
         }
@@ -155,7 +145,6 @@ namespace UnityEngine
         internal static void RequestQuit()
         {
             QuitRequested = true;
-            Quit?.Invoke();
         }
 
         internal static void LoadScene(int index)
@@ -215,8 +204,6 @@ namespace UnityEngine
         private static void Stop(Coroutine co)
         {
             co.done = true;
-            if (co.child != null)
-                Stop(co.child);
         }
 
         private static void Advance(Coroutine co)
@@ -236,13 +223,10 @@ namespace UnityEngine
                 co.done = true;
                 return;
             }
-            co.child = null;
             co.waitFor = co.routine.Current;
             co.yieldFrame = frameCount;
             if (co.waitFor is WaitForSeconds wait)
                 co.resumeAt = clock + wait.seconds;
-            else if (co.waitFor is IEnumerator nested)
-                co.waitFor = co.child = StartRoutine(co.owner, nested, null);
         }
 
         private static bool Ready(Coroutine co)
@@ -251,9 +235,7 @@ namespace UnityEngine
                 return false;
             if (co.waitFor is WaitForSeconds)
                 return clock >= co.resumeAt - 1e-5;
-            if (co.waitFor is Coroutine other)
-                return other.done;
-            return !(co.waitFor is WaitUntil until) || until.predicate();
+            return true;
         }
     }
 }

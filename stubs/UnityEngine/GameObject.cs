@@ -12,20 +12,9 @@ namespace UnityEngine
         private bool activeNow;     // activeInHierarchy as last announced with messages
 
         public string tag = "Untagged";
-        public int layer;
-
-        public GameObject() : this("New Game Object")
-        {
-        }
 
         public GameObject(string name) : this(name, true)
         {
-        }
-
-        public GameObject(string name, params Type[] components) : this(name, true)
-        {
-            foreach (var t in components)
-                AddComponent(t);
         }
 
         internal GameObject(string name, bool live)
@@ -46,7 +35,6 @@ namespace UnityEngine
         public GameObject gameObject => this;
         public bool activeSelf => active;
         public bool activeInHierarchy => inScene && !dying && !destroyed && ActiveChain;
-        public bool CompareTag(string value) => tag == value;
 
         // Active itself and all its parents (whether or not it is in the scene).
         internal bool ActiveChain => active && (transform.parent is null || transform.parent.gameObject.ActiveChain);
@@ -83,7 +71,6 @@ namespace UnityEngine
         }
 
         public Component GetComponent(Type type) => components.Find(type.IsInstanceOfType);
-        public Component[] GetComponents(Type type) => components.FindAll(type.IsInstanceOfType).ToArray();
         public T[] GetComponents<T>() => components.FindAll(c => c is T).ConvertAll(c => (T)(object)c).ToArray();
 
         public T GetComponentInChildren<T>(bool includeInactive = false)
@@ -108,29 +95,10 @@ namespace UnityEngine
                 Collect(child.gameObject, includeInactive, list);
         }
 
-        public T GetComponentInParent<T>()
-        {
-            for (var t = transform; !(t is null); t = t.parent)
-                if (t.gameObject.GetComponent<T>() is T found)
-                    return found;
-            return default(T);
-        }
-
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
         public Component AddComponent(Type type)
         {
-            if (type == typeof(Transform))
-                return transform;
-            if (GetComponent(type) != null && type.IsDefined(typeof(DisallowMultipleComponent), true))
-            {
-                Debug.LogError("Can't add " + type.Name + " twice to '" + name + "'.");
-                return null;
-            }
-            foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (var needed in req.types)
-                    if (needed != null && GetComponent(needed) == null)
-                        AddComponent(needed);
             var c = (Component)Activator.CreateInstance(type, true);
             AttachNew(c);
             (c as Behaviour)?.RefreshState();
@@ -145,33 +113,6 @@ namespace UnityEngine
             if (c is MonoBehaviour mb)
                 Engine.behaviours.Add(mb);
         }
-
-        internal void RemoveComponent(Component c)
-        {
-            if (!components.Remove(c))
-                return;
-            c.dying = true;
-            if (c is Behaviour b)
-            {
-                b.RefreshState();
-                if (b.awoken)
-                    Engine.Send(b, "OnDestroy");
-            }
-            c.destroyed = true;
-        }
-
-        /// <summary>Calls the method on every MonoBehaviour here (with value, or without arguments).</summary>
-        public void SendMessage(string methodName, object value = null,
-            SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            bool received = false;
-            foreach (var c in components.ToArray())
-                received |= Engine.Send(c, methodName, value, true) || Engine.Send(c, methodName);
-            if (!received && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("SendMessage " + methodName + " has no receiver on '" + name + "'!");
-        }
-
-        public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
 
         // Detaches the tree, sends OnDisable and OnDestroy through it, then marks it destroyed.
         internal void DestroyTree()
@@ -207,11 +148,5 @@ namespace UnityEngine
             foreach (var child in go.transform.children)
                 Gather(child.gameObject, all);
         }
-    }
-
-    public enum SendMessageOptions
-    {
-        RequireReceiver,
-        DontRequireReceiver
     }
 }

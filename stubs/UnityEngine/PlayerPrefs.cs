@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: PlayerPrefs, kept in the file PlayerPrefs.txt in the working folder
-// (one "<i|f|s> TAB key TAB value" line a key), written on each change, so settings last between runs.
+// (one "<i|s> TAB key TAB value" line a key), written on each change, so settings last between runs.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -13,33 +13,20 @@ namespace UnityEngine
         private static string filePath;
         private static Dictionary<string, object> data;
 
-        /// <summary>The file; Environment.CurrentDirectory/PlayerPrefs.txt unless set. Setting it reloads.</summary>
-        public static string FilePath
+        /// <summary>The file: Environment.CurrentDirectory/PlayerPrefs.txt at first use.</summary>
+        private static string FilePath
         {
             get { return filePath ?? (filePath = Path.Combine(Environment.CurrentDirectory, "PlayerPrefs.txt")); }
-            set
-            {
-                filePath = value;
-                data = null;
-            }
         }
 
         private static Dictionary<string, object> Data => data ?? (data = Read());
 
         public static int GetInt(string key, int defaultValue = 0) => Data.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
-        public static float GetFloat(string key, float defaultValue = 0f) => Data.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
         public static string GetString(string key, string defaultValue = "") => Data.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
         public static bool HasKey(string key) => Data.ContainsKey(key);
         public static void SetInt(string key, int value) => Set(key, value);
-        public static void SetFloat(string key, float value) => Set(key, value);
         public static void SetString(string key, string value) => Set(key, value ?? "");
         public static void Save() => Write();
-
-        public static void DeleteKey(string key)
-        {
-            if (Data.Remove(key))
-                Write();
-        }
 
         public static void DeleteAll()
         {
@@ -66,8 +53,6 @@ namespace UnityEngine
                 string key = Unescape(parts[1]), value = Unescape(parts[2]);
                 if (parts[0] == "i" && int.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i))
                     read[key] = i;
-                else if (parts[0] == "f" && float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out float f))
-                    read[key] = f;
                 else if (parts[0] == "s")
                     read[key] = value;
             }
@@ -79,9 +64,8 @@ namespace UnityEngine
             var sb = new StringBuilder();
             foreach (var pair in Data)
             {
-                string type = pair.Value is int ? "i" : pair.Value is float ? "f" : "s";
-                string value = pair.Value is float f ? f.ToString("R", CultureInfo.InvariantCulture)
-                    : Convert.ToString(pair.Value, CultureInfo.InvariantCulture);
+                string type = pair.Value is int ? "i" : "s";
+                string value = Convert.ToString(pair.Value, CultureInfo.InvariantCulture);
                 sb.Append(type).Append('\t').Append(Escape(pair.Key)).Append('\t').Append(Escape(value)).Append('\n');
             }
             File.WriteAllText(FilePath, sb.ToString());

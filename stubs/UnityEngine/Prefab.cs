@@ -1,9 +1,8 @@
 // Stand-in for the Unity engine: the prefab file, a text form of a view. One line a node:
 //   <path from the root, '.' for the root>: <Component>... [tag=<Tag>] [inactive] [<Component>.<field>=<value>]...
-// The first ':' ends the path; blank lines and '#' lines are ignored; intermediate nodes are created;
-// line order is sibling order. The loaded tree is a template: not in the scene, no messages.
+// The first ':' ends the path; blank lines are ignored; intermediate nodes are created; line order
+// is sibling order. The loaded tree is a template: not in the scene, no messages.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -24,7 +23,7 @@ namespace UnityEngine
             foreach (var raw in File.ReadAllLines(file))
             {
                 string line = raw.Trim();
-                if (line.Length == 0 || line[0] == '#')
+                if (line.Length == 0)
                     continue;
                 int colon = line.IndexOf(':');
                 if (colon < 0)
@@ -32,7 +31,7 @@ namespace UnityEngine
                     Debug.LogError(file + ": no ':' in \"" + line + "\"");
                     continue;
                 }
-                string path = Normalize(line.Substring(0, colon));
+                string path = line.Substring(0, colon).Trim();
                 GameObject go = Node(nodes, path);
                 foreach (var token in line.Substring(colon + 1).Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
                 {
@@ -65,14 +64,6 @@ namespace UnityEngine
                 }
             }
             return root;
-        }
-
-        private static string Normalize(string path)
-        {
-            path = path.Trim().Trim('/');
-            if (path.StartsWith("./"))
-                path = path.Substring(2);
-            return path.Length == 0 ? "." : path;
         }
 
         private static GameObject Node(Dictionary<string, GameObject> nodes, string path)
@@ -119,8 +110,7 @@ namespace UnityEngine
 
         private static void SetValue(Dictionary<string, GameObject> nodes, GameObject go, string componentName, string member, string text)
         {
-            object target = componentName == "GameObject" ? (object)go
-                : go.components.Find(c => HasTypeName(c.GetType(), componentName));
+            object target = go.components.Find(c => c.GetType().Name == componentName);
             if (target == null)
                 throw new Exception("no component " + componentName);
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
@@ -132,67 +122,28 @@ namespace UnityEngine
                     field.SetValue(target, Parse(nodes, text, field.FieldType));
                     return;
                 }
-                var prop = t.GetProperty(member, flags | BindingFlags.DeclaredOnly);
-                if (prop != null && prop.CanWrite)
-                {
-                    prop.SetValue(target, Parse(nodes, text, prop.PropertyType));
-                    return;
-                }
             }
             throw new Exception("no field " + member);
         }
 
-        private static bool HasTypeName(Type t, string name)
-        {
-            for (; t != null; t = t.BaseType)
-                if (t.Name == name)
-                    return true;
-            return false;
-        }
-
         /// <summary>
-        /// int, float, bool, string ("\s" = space, "\n" = new line), enum names, Vector2 "x,y",
-        /// Vector3 "x,y,z", Color "r,g,b[,a]", "@path" = a node of this prefab (its GameObject,
-        /// Transform or component of the field's type), another asset type = a Resources path,
-        /// arrays and lists = elements separated by ';'.
+        /// int, float, string ("\s" = space), Vector2 "x,y", "@path" = a node of this prefab (its
+        /// GameObject, Transform or component of the field's type).
         /// </summary>
         private static object Parse(Dictionary<string, GameObject> nodes, string text, Type type)
         {
-            text = text.Replace("\\s", " ").Replace("\\n", "\n");
+            text = text.Replace("\\s", " ");
             var inv = CultureInfo.InvariantCulture;
-            if (type.IsArray || (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)))
-            {
-                var elementType = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
-                var parts = text.Length == 0 ? new string[0] : text.Split(';');
-                var list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(elementType));
-                foreach (var part in parts)
-                    list.Add(Parse(nodes, part, elementType));
-                if (!type.IsArray)
-                    return list;
-                var array = Array.CreateInstance(elementType, list.Count);
-                list.CopyTo(array, 0);
-                return array;
-            }
             if (type == typeof(string))
                 return text;
-            if (type.IsEnum)
-                return Enum.Parse(type, text, true);
-            if (type == typeof(Vector2) || type == typeof(Vector3) || type == typeof(Color))
+            if (type == typeof(Vector2))
             {
                 var f = Array.ConvertAll(text.Split(','), s => float.Parse(s, inv));
-                if (type == typeof(Vector2))
-                    return new Vector2(f[0], f[1]);
-                if (type == typeof(Vector3))
-                    return new Vector3(f[0], f[1], f.Length > 2 ? f[2] : 0);
-                return new Color(f[0], f[1], f[2], f.Length > 3 ? f[3] : 1);
+                return new Vector2(f[0], f[1]);
             }
-            if (typeof(Object).IsAssignableFrom(type))
+            if (typeof(Object).IsAssignableFrom(type) && text.StartsWith("@"))
             {
-                if (text == "null")
-                    return null;
-                if (!text.StartsWith("@"))
-                    return Resources.Load(text, type);
-                string path = Normalize(text.Substring(1));
+                string path = text.Substring(1);
                 if (!nodes.TryGetValue(path, out var node))
                     throw new Exception("no node " + path);
                 if (type == typeof(GameObject))

@@ -16,40 +16,28 @@ namespace UnityEngine
             return Load(path, typeof(T)) as T;
         }
 
-        public static Object Load(string path)
-        {
-            return Load(path, typeof(Object));
-        }
-
         public static Object Load(string path, Type type)
         {
             string basePath = Path.Combine(Engine.ResourcesRoot, path);
             bool sceneType = type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type);
             string prefabFile = basePath + ".prefab";
-            if ((sceneType || type == typeof(Object)) && File.Exists(prefabFile))
+            if (sceneType && File.Exists(prefabFile))
             {
                 GameObject root = Template(prefabFile);
                 if (!typeof(Component).IsAssignableFrom(type))
                     return root;
-                // A blank placeholder file stands for an object of the asked type.
-                if (root.transform.childCount == 0 && root.components.Count == 1)
-                    return Placeholder(prefabFile, type);
                 return root.GetComponent(type);
             }
             string file = FindFile(basePath);
-            if (file == null || type == typeof(GameObject))
+            if (file == null || sceneType)
                 return null;
-            if (typeof(Component).IsAssignableFrom(type))
-                return Placeholder(file, type);
             string key = file + "|" + type.FullName;
             if (cache.TryGetValue(key, out var asset))
                 return asset;
-            if (type == typeof(Object) || type == typeof(TextAsset))
+            if (type == typeof(TextAsset))
                 asset = new TextAsset(File.ReadAllText(file));
-            else if (!type.IsAbstract)
-                asset = (Object)Activator.CreateInstance(type, true);
             else
-                return null;
+                asset = (Object)Activator.CreateInstance(type, true);
             asset.name = Path.GetFileName(path);
             cache[key] = asset;
             return asset;
@@ -65,19 +53,6 @@ namespace UnityEngine
             if (!cache.TryGetValue(prefabFile, out var root))
                 cache[prefabFile] = root = Prefab.Load(prefabFile);
             return (GameObject)root;
-        }
-
-        private static Component Placeholder(string file, Type type)
-        {
-            string key = file + "|" + type.FullName;
-            if (!cache.TryGetValue(key, out var c))
-            {
-                var go = new GameObject(Path.GetFileNameWithoutExtension(file), false);
-                var component = (Component)Activator.CreateInstance(type, true);
-                go.AttachNew(component);
-                cache[key] = c = component;
-            }
-            return (Component)c;
         }
 
         private static string FindFile(string basePath)

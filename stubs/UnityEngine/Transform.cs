@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: Transform (the scene tree: parent, children, sibling order, Find,
-// local and world position; rotation and scale take no part in positions here).
+// local and world position; scale takes no part in positions here).
 using System.Collections;
 using System.Collections.Generic;
 
@@ -12,8 +12,6 @@ namespace UnityEngine
 
         public Vector3 localPosition { get; set; }
         public Vector3 localScale { get; set; } = Vector3.one;
-        public Vector3 localEulerAngles { get; set; }
-        public Transform root => parentTransform is null ? this : parentTransform.root;
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
         public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
@@ -39,11 +37,6 @@ namespace UnityEngine
                 p = null;   // a destroyed parent counts as none
             if (ReferenceEquals(p, parentTransform))
                 return;
-            if (!(p is null) && p.IsChildOf(this))
-            {
-                Debug.LogError("Can't parent '" + name + "' under its own child '" + p.name + "'.");
-                return;
-            }
             Vector3 world = position;
             Detach();
             parentTransform = p;
@@ -66,14 +59,6 @@ namespace UnityEngine
             parentTransform = null;
         }
 
-        public bool IsChildOf(Transform other)
-        {
-            for (var t = this; !(t is null); t = t.parentTransform)
-                if (ReferenceEquals(t, other))
-                    return true;
-            return false;
-        }
-
         /// <summary>A child by a '/'-separated path of child names (inactive ones included).</summary>
         public Transform Find(string path) => Walk(this, path.Split('/'), 0, false);
 
@@ -92,9 +77,6 @@ namespace UnityEngine
             }
             return t;
         }
-
-        public int GetSiblingIndex() =>
-            parentTransform is null ? Engine.roots.IndexOf(gameObject) : parentTransform.children.IndexOf(this);
 
         public void SetSiblingIndex(int index)
         {
