@@ -24,9 +24,17 @@ public class PlayerInfo : SingletonSelf<PlayerInfo>
     private double scendGold;
     private RankData rankData;
 
+    private List<Player_Item> playerTemp;
+
     public List<Player_Item> listPlayerTemp
     {
-        get { return new List<Player_Item>(LocalModelManager.GetSingleton().GetPlayer_ItemModelInstance().GetAllElement()); }
+        get
+        {
+            // The table does not change, so its rows are copied into the list once.
+            if (playerTemp == null)
+                playerTemp = new List<Player_Item>(LocalModelManager.GetSingleton().GetPlayer_ItemModelInstance().GetAllElement());
+            return playerTemp;
+        }
     }
 
     /// <summary>

@@ -27,10 +27,9 @@ public class QuestsModule
 
     private void OnItemMerge(object value)
     {
-        int count = PlayerPrefsTool.GetDataForInt(QuestsData.Key_Progress + 1, 0);
-        SetProgress(1, count + 1);
+        SetProgress(1, GetProgress(1) + 1);
         int level = ((MergeItem)value).mergeItemData.Data.level;
-        if (level > PlayerPrefsTool.GetDataForInt(QuestsData.Key_Progress + 3, 0))
+        if (level > GetProgress(3))
             SetProgress(3, level);
     }
 
@@ -39,7 +38,12 @@ public class QuestsModule
         object[] args = (object[])value;
         if ((CreateItemType)args[0] != CreateItemType.Buy)
             return;
-        SetProgress(2, PlayerPrefsTool.GetDataForInt(QuestsData.Key_Progress + 2, 0) + 1);
+        SetProgress(2, GetProgress(2) + 1);
+    }
+
+    private int GetProgress(int questType)
+    {
+        return PlayerPrefsTool.GetDataForInt(QuestsData.Key_Progress + questType, 0);
     }
 
     private void SetProgress(int questType, int progress)
