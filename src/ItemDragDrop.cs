@@ -104,6 +104,12 @@ public class ItemDragDrop : UIDragDropItem
         }
         item.GetComponent<UIPanel>().depth = depth;
 
+        // Released over nothing: the item slides back to its cell.
+        if (surface == null)
+        {
+            GameManager.Instance.PlayMergeItemMoveTween(this.transform, Vector3.zero, DeleteCloneItem);
+            return;
+        }
 
         // An empty cell takes the item only when no guide is running. In all cases the item snaps
         // to the centre of its parent.

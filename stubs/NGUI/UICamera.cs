@@ -43,7 +43,7 @@ public static class UICamera
     /// Drags item onto surface through item's UIDragDropItem: OnDragDropStart(), OnDragDropMove
     /// (surface position - item position), OnDragDropRelease(surface). False when nothing happens
     /// (the item inactive, its UIDragDropItem missing or disabled) or when the surface can't be hit
-    /// (inactive, or its collider disabled) and the item is dropped back where it was.
+    /// (inactive, or its collider disabled) and the item is released over nothing (null).
     /// </summary>
     public static bool Drag(GameObject item, GameObject surface)
     {

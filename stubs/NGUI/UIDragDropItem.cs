@@ -23,18 +23,17 @@ public class UIDragDropItem : MonoBehaviour
     /// <summary>
     /// One whole drag onto surface, as UICamera.Drag does it. The pointer only hits an active object
     /// whose collider (if it has one) is enabled, checked on release; where it hits nothing the item
-    /// is dropped back on the object it was picked up from, and false is returned.
+    /// is released over no surface (null), and false is returned.
     /// </summary>
     internal bool DragOnto(GameObject surface)
     {
-        GameObject origin = transform.parent != null ? transform.parent.gameObject : gameObject;
         OnDragDropStart();
         Vector3 from = transform.position;
         Vector3 to = surface.transform.position;
         OnDragDropMove(new Vector2(to.x - from.x, to.y - from.y));
         Collider collider = surface.GetComponent<Collider>();
         bool hit = surface.activeInHierarchy && (collider == null || collider.enabled);
-        OnDragDropRelease(hit ? surface : origin);
+        OnDragDropRelease(hit ? surface : null);
         return hit;
     }
 }

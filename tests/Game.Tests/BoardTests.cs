@@ -76,6 +76,10 @@ public class BoardTests : GameTest
         Drag(Cell + "5/MergeItem", "MainView/DeleteMergeItem");
         Assert.Null(Item(5));
         Assert.Equal(4, View<MainView>(ViewName.MainView).GetNullCellItem().Count);
+
+        // A locked cell's collider is off, so the pointer is released over nothing.
+        Drag(Cell + "0/MergeItem", Cell + "6");
+        Assert.Equal(Vector3.zero, Item(0).transform.localPosition);
     }
 
     [Fact]
