@@ -46,8 +46,8 @@ public class LevelUpView : ViewBase
     private List<int[]> listLevelGroup = new List<int[]>();
 
     /// <summary>
-    /// Type and amount per reward slot, passed to MainView on close; a stale entry from an earlier
-    /// open stays if this open fills fewer slots.
+    /// Type and amount per reward slot, passed to MainView on close. RefreshUI clears both, so a
+    /// slot this open leaves empty passes CellUnLock with 0, which adds nothing.
     /// </summary>
     private LevelUpRewardType[] type = new LevelUpRewardType[2];
     private int[] values = new int[2];
@@ -250,6 +250,8 @@ public class LevelUpView : ViewBase
         {
             levelUpRewardItems[t].gameObject.SetActive(true);
         }
+        type = new LevelUpRewardType[2];
+        values = new int[2];
 
         // Each reward takes the first free slot in a fixed order of cells, lanes, diamonds, gold.
         if (currEntity.cellCount > lastEntity.cellCount)

@@ -115,7 +115,7 @@ public class QuestsView : ViewBase
         }
 
         // With no open quests the quest title is pushed to the end and hidden, and the achievement
-        // title moves to the top.
+        // title moves to the top; otherwise the quest title is shown again at the top.
         if (index == 0)
         {
             questsTitle.SetAsLastSibling();
@@ -123,7 +123,11 @@ public class QuestsView : ViewBase
             achievementTitle.SetAsFirstSibling();
         }
         else
+        {
+            questsTitle.gameObject.SetActive(true);
+            questsTitle.SetAsFirstSibling();
             achievementTitle.SetSiblingIndex(index + 1);
+        }
 
         int achievementCount = 0;
         for (int i = 0; i < ModuleManager.GetQuestsModule().listAchievementData.Count; i++)
@@ -167,6 +171,8 @@ public class QuestsView : ViewBase
             achievementTitle.gameObject.SetActive(false);
             achievementTitle.SetAsLastSibling();
         }
+        else
+            achievementTitle.gameObject.SetActive(true);
 
         // Reposition must run after all sibling moves and activations so the grid lays out the
         // final order.

@@ -135,9 +135,8 @@ public class RankView : ViewBase
 
     public void ShowElementByIndex(int index)
     {
-        // Uses itemHeight alone without the gridCell gap, while the wrap spacing uses itemHeight +
-        // gridCell.
-        Vector2 pos = new Vector2(0f, -index * itemHeight);
+        // Rows are itemHeight + gridCell apart, the same spacing the wrap content uses.
+        Vector2 pos = new Vector2(0f, -index * (itemHeight + gridCell));
         scrollView.transform.localPosition = new Vector3(0f, pos.y, 0f);
         scrollView.panel.clipOffset = pos;
     }

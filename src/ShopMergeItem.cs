@@ -244,7 +244,7 @@ public class ShopMergeItem : ItemBase {
 
     /// <summary>
     /// Every row receives this event, so the id check keeps each row to its own item. Gold prices
-    /// use the gold formatter and every other type uses plain ToString.
+    /// use the gold formatter and diamond prices plain ToString; other types keep their label.
     /// </summary>
     void OnShopItemPriceChange(object value) {
         var v = (ShopItemData) value;
@@ -252,7 +252,7 @@ public class ShopMergeItem : ItemBase {
             if (unLockType == ShopUnLockType.Gold) {
                 lblPrice.text = ViewTools.GoldToString(v.Price(unLockType));
             }
-            else {
+            else if (unLockType == ShopUnLockType.Diamonds) {
                 lblPrice.text = v.Price(unLockType).ToString();
             }
         }

@@ -42,7 +42,7 @@ public class StatsView : MonoBehaviour
     public void OnOpen()
     {
         gameObject.SetActive(true);
-        // Added on every open, so every OnOpen needs a matching OnClose.
+        // Added on every open, so every OnOpen needs a matching OnClose; OnDestroy removes them too.
         EventDispatcher.Instance.AddListenerTrigger(EventNameList.OnScendGoldChange, OnScendGoldChange);
         EventDispatcher.Instance.AddListenerTrigger(EventNameList.OnTotalEarningsChange, OnTotalEarningsChange);
         // The labels are filled directly here, because the events only bring later changes.
@@ -83,6 +83,8 @@ public class StatsView : MonoBehaviour
     void OnDestroy()
     {
         OnCancelEvent();
+        EventDispatcher.Instance.RemoveListenerTrigger(EventNameList.OnScendGoldChange, OnScendGoldChange);
+        EventDispatcher.Instance.RemoveListenerTrigger(EventNameList.OnTotalEarningsChange, OnTotalEarningsChange);
     }
 
 }

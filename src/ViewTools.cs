@@ -215,6 +215,7 @@ public static class ViewTools
     public static List<T> RandomList<T>(this List<T> array)
     {
         List<T> newArray = new List<T>();
+        array = new List<T>(array);
         int lenth = array.Count;
         for (int i = 0; i < lenth; i++)
         {

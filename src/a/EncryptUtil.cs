@@ -44,7 +44,7 @@ namespace a
             CryptoStream cs = new CryptoStream(ms, des.CreateDecryptor(key,iv),CryptoStreamMode.Write);
             cs.Write(inputByteArray, 0, inputByteArray.Length);
             cs.FlushFinalBlock();
-            return System.Text.Encoding.Default.GetString(ms.ToArray());
+            return System.Text.Encoding.UTF8.GetString(ms.ToArray());
         }
 
 
