@@ -61,7 +61,7 @@ public class BuyLevelUpView : ViewBase
         var differenceValue = maxLevel - buyItemData.Data.level;
         var buyLevelUpData = ModuleManager.GetBuyLevelUpModule().GetDataByLevelDifference(differenceValue);
         // The label shows the diamond cost from the level-gap data, but OnBtnDiamondClick always
-        // takes 3.
+        // takes BuyLevelUpDiamond.
         lblDiamond.text = buyLevelUpData.Data.Diamond.ToString();
         var newMergeItemData = ModuleManager.GetMergeItemModule().GetDataByLevel(newlevel);
         picNewIcon.spriteName = newMergeItemData.Data.cellIconName;
@@ -162,9 +162,9 @@ public class BuyLevelUpView : ViewBase
 
     void OnBtnDiamondClick()
     {
-        if (SingletonSelf<PlayerInfo>.GetSingleton().Diamonds >= 3)
+        if (SingletonSelf<PlayerInfo>.GetSingleton().Diamonds >= GameConfigSelf.BuyLevelUpDiamond)
         {
-            SingletonSelf<PlayerInfo>.GetSingleton().Diamonds -= 3;
+            SingletonSelf<PlayerInfo>.GetSingleton().Diamonds -= GameConfigSelf.BuyLevelUpDiamond;
             StartCoroutine(GetRewardResult());
         }
         else

@@ -8,7 +8,7 @@ public class GoldItemTrigger : MonoBehaviour
     /// </summary>
     void OnTriggerEnter(Collider other)
     {
-        if (other.tag == "GoldTweenEnd")
+        if (other.tag == GameConfigSelf.GoldTweenEnd)
         {
             EventDispatcher.Instance.InvokeTrigger(EventNameList.OnGoldTweenPlay, null);
         }

@@ -113,7 +113,7 @@ public class ItemDragDrop : UIDragDropItem
 
         // An empty cell takes the item only when no guide is running. In all cases the item snaps
         // to the centre of its parent.
-        if (surface.tag == "CellItem" && GameManager.Instance.guideView.NowGuideID == 0)
+        if (surface.tag == GameConfigSelf.CellItemTag && GameManager.Instance.guideView.NowGuideID == 0)
         {
 
             if (!surface.GetComponent<CellItem>().IsHaveMergeItem())
@@ -125,7 +125,7 @@ public class ItemDragDrop : UIDragDropItem
             this.transform.localPosition = Vector3.zero;
 
         }
-        else if (surface.tag == "MergeItem" && item.GetCellItem.CellIndex != surface.GetComponent<MergeItem>().GetCellItem.CellIndex)
+        else if (surface.tag == GameConfigSelf.MergeItemTag && item.GetCellItem.CellIndex != surface.GetComponent<MergeItem>().GetCellItem.CellIndex)
         {
 
             // A target that is a box or has dragging disabled is not merged with. The dragged item
@@ -156,13 +156,13 @@ public class ItemDragDrop : UIDragDropItem
                         else
                         {
                             GameManager.Instance.PlayMergeItemMoveTween(this.transform, Vector3.zero, DeleteCloneItem);
-                            TipsView.ShowTips("现在是最高评分");
+                            TipsView.ShowTips(GameConfigSelf.Tip_MaxLevel);
                         }
                     }
                     else
                     {
                         GameManager.Instance.PlayMergeItemMoveTween(this.transform, Vector3.zero, DeleteCloneItem);
-                        TipsView.ShowTips("现在是最高评分");
+                        TipsView.ShowTips(GameConfigSelf.Tip_MaxLevel);
                     }
 
 
@@ -188,13 +188,13 @@ public class ItemDragDrop : UIDragDropItem
                 GameManager.Instance.PlayMergeItemMoveTween(this.transform, Vector3.zero, DeleteCloneItem);
             }
         }
-        else if (surface.tag == "RunwayEnter")
+        else if (surface.tag == GameConfigSelf.RunwayEnter)
         {
             EventDispatcher.Instance.InvokeTrigger(EventNameList.OnRunwayAddItem, item);
             DeleteCloneItem();
             this.transform.localPosition = Vector3.zero;
         }
-        else if (surface.tag == "DeleteMergeItem")
+        else if (surface.tag == GameConfigSelf.DeleteMergeItem)
         {
             DeleteCloneItem();
             EventDispatcher.Instance.InvokeTrigger(EventNameList.DeleteMergeItem, item);

@@ -204,7 +204,7 @@ public class LevelUpView : ViewBase
                 {
                     sliderRewards[j].level = levelGroupZero[j];
                     sliderRewards[j].parent.SetActive(true);
-                    sliderRewards[j].picIcon.spriteName = "UI_Icon_09";
+                    sliderRewards[j].picIcon.spriteName = GameConfigSelf.DiamondsIconName;
                     sliderRewards[j].lblLevel.text = "等级." + levelGroupZero[j].ToString();
                 }
 

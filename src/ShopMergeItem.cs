@@ -144,7 +144,7 @@ public class ShopMergeItem : ItemBase {
                 picIcon.atlas = GameManager.Instance.atlas_Dragon;
                 picIcon.spriteName = data1.Data.cellIconName;
                 lblPrice.text = ViewTools.GoldToString(itemData.Price(unLockType));
-                picCurrencyIcon.spriteName = "UI_Icon_01";
+                picCurrencyIcon.spriteName = GameConfigSelf.GoldIconName;
                 picCurrencyIcon.gameObject.SetActive(true);
                 btnBuy.isEnabled = true;
                 picDragon.gameObject.SetActive(false);
@@ -167,7 +167,7 @@ public class ShopMergeItem : ItemBase {
                 picIcon.atlas = GameManager.Instance.atlas_Dragon;
                 picIcon.spriteName = data1.Data.cellIconName;
                 lblPrice.text = itemData.Price(unLockType).ToString();
-                picCurrencyIcon.spriteName = "UI_Icon_09";
+                picCurrencyIcon.spriteName = GameConfigSelf.DiamondsIconName;
                 picCurrencyIcon.gameObject.SetActive(true);
                 lblUnlockLevel.gameObject.SetActive(false);
                 picDragon.gameObject.SetActive(false);
@@ -182,7 +182,7 @@ public class ShopMergeItem : ItemBase {
                 picIcon.atlas = GameManager.Instance.atlas_Dragon;
                 picIcon.spriteName = data1.Data.cellIconName;
                 lblPrice.text = "免费!";
-                picCurrencyIcon.spriteName = "UI_Icon_04";
+                picCurrencyIcon.spriteName = GameConfigSelf.VideoIconName;
                 picCurrencyIcon.gameObject.SetActive(true);
                 btnBuy.isEnabled = true;
                 picDragon.gameObject.SetActive(false);
@@ -204,7 +204,7 @@ public class ShopMergeItem : ItemBase {
                 lblPrice.text = string.Empty;
                 lblUnlockLevel.text = "?";
                 lblUnlockLevel.gameObject.SetActive(true);
-                picCurrencyIcon.spriteName = "UI_Icon_02";
+                picCurrencyIcon.spriteName = GameConfigSelf.LockIconName;
                 picCurrencyIcon.gameObject.SetActive(true);
                 btnBuy.isEnabled = false;
                 groupSliderUnLock.SetActive(true);
@@ -222,7 +222,7 @@ public class ShopMergeItem : ItemBase {
                 lblPrice.text = string.Empty;
                 lblUnlockLevel.gameObject.SetActive(true);
                 lblUnlockLevel.text = currentShopItemLevel.ToString();
-                picCurrencyIcon.spriteName = "UI_Icon_02";
+                picCurrencyIcon.spriteName = GameConfigSelf.LockIconName;
                 picCurrencyIcon.gameObject.SetActive(true);
                 btnBuy.isEnabled = false;
                 break;
@@ -269,7 +269,7 @@ public class ShopMergeItem : ItemBase {
         }
         else
         {
-            TipsView.ShowTips("没有位置");
+            TipsView.ShowTips(GameConfigSelf.Tip_NoCell);
         }
     }
     /// <summary>
@@ -330,7 +330,7 @@ public class ShopMergeItem : ItemBase {
         }
         else
         {
-            TipsView.ShowTips("没有位置"); 
+            TipsView.ShowTips(GameConfigSelf.Tip_NoCell); 
         }
 
         // The click sound plays only when the buy sound did not, so each click gives exactly one
@@ -343,14 +343,14 @@ public class ShopMergeItem : ItemBase {
     }
 
     /// <summary>
-    /// Only runs once UnLockMaxItemLevel is at least 6. The chance is taken as
+    /// Only runs once UnLockMaxItemLevel is at least BuyLevelUpOpenLevel. The chance is taken as
     /// BuyLevelUpProbability out of 100: 30 builds 30 ones and 70 zeros. A win resets the chance to
     /// 0 and opens the upgrade view; a miss raises the chance for the next buy.
     /// </summary>
     private bool CheckBuyLevelUp(MergeItemData buyItem)
     {
         bool isUp = false;
-        if (SingletonSelf<PlayerInfo>.GetSingleton().UnLockMaxItemLevel < 6)
+        if (SingletonSelf<PlayerInfo>.GetSingleton().UnLockMaxItemLevel < GameConfigSelf.BuyLevelUpOpenLevel)
             return isUp;
         var level = buyItem.Data.level;
             if (SingletonSelf<PlayerInfo>.GetSingleton().BuyLevelUpProbability > 0) {

@@ -164,7 +164,7 @@ public class ShopView : ViewBase
         {
             if (i >= listItem.Count)
             {
-                ShopMergeItem item = Instantiate(ResourceManager.Load<ShopMergeItem>(string.Format("{0}ShopMergeItem", "Prefab/Game/UI/UIItem/")));
+                ShopMergeItem item = Instantiate(ResourceManager.Load<ShopMergeItem>(string.Format("{0}ShopMergeItem", GameConfigSelf.ResourcesPath_UIItem)));
                 item.transform.parent = shopGrid.transform;
                 item.transform.localPosition = Vector3.zero;
                 item.transform.localScale = Vector3.one;
@@ -252,7 +252,7 @@ public class ShopView : ViewBase
         {
             if (i >= listAdditionPropItem.Count)
             {
-                AdditionPropItem item = Instantiate(ResourceManager.Load<AdditionPropItem>(string.Format("{0}AdditionPropItem", "Prefab/Game/UI/UIItem/")));
+                AdditionPropItem item = Instantiate(ResourceManager.Load<AdditionPropItem>(string.Format("{0}AdditionPropItem", GameConfigSelf.ResourcesPath_UIItem)));
                 item.transform.parent = otherGrid.transform;
                 item.transform.localPosition = Vector3.zero;
                 item.transform.localScale = Vector3.one;

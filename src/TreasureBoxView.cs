@@ -56,8 +56,8 @@ public class TreasureBoxView : ViewBase
         base.OnOpen();
         isGetReward = false;
         btnDiamond.isEnabled = true;
-        // This is the displayed price; OnBtnDiamondClick charges the same 3.
-        lblDiamonds.text = 3.ToString();
+        // This is the displayed price; OnBtnDiamondClick charges the same amount.
+        lblDiamonds.text = GameConfigSelf.TreasureRewardDiamond.ToString();
         int _rewardType = GetRewardType();
         rewardType = _rewardType;
         // 1 means eggs and 2 means earnings. groupDiamond is never activated here.
@@ -128,9 +128,9 @@ public class TreasureBoxView : ViewBase
     void OnBtnDiamondClick()
     {
         // The balance is checked before the deduction, so this path never takes it below zero.
-        if (SingletonSelf<PlayerInfo>.GetSingleton().Diamonds >= 3)
+        if (SingletonSelf<PlayerInfo>.GetSingleton().Diamonds >= GameConfigSelf.TreasureRewardDiamond)
         {
-            SingletonSelf<PlayerInfo>.GetSingleton().Diamonds -= 3;
+            SingletonSelf<PlayerInfo>.GetSingleton().Diamonds -= GameConfigSelf.TreasureRewardDiamond;
             if (rewardType == 1)
             {
                 SDKManager.LogEvent("dia_box_egg_succeed", string.Empty);
@@ -157,7 +157,7 @@ public class TreasureBoxView : ViewBase
         }
         else if (rewardType == 2)
         {
-            SingletonSelf<PlayerInfo>.GetSingleton().FiveEarningTime += 60;
+            SingletonSelf<PlayerInfo>.GetSingleton().FiveEarningTime += GameConfigSelf.FiveEarningTime;
             SingletonSelf<ViewManager>.GetSingleton().GetView<MainView>("MainView").OpenFiveEarningTween();
         }
         // The flag is set before OnClose, so a claimed box is not logged as closed without a

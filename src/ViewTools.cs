@@ -125,7 +125,7 @@ public static class ViewTools
     }
     public static void ShowNoAD()
     {
-        TipsView.ShowTips("没有更多视频，请稍后再试");
+        TipsView.ShowTips(GameConfigSelf.Tip_NoMoreViedo);
     }
     /// <summary>
     /// Expects at least eight hex digits in RRGGBBAA order with no leading '#'. Shorter input makes
