@@ -135,12 +135,12 @@ public class ItemDragDrop : UIDragDropItem
                 if (item.mergeItemData.Data.level == surface.GetComponent<MergeItem>().mergeItemData.Data.level)
                 {
                     
-                    int maxLevle = GameManager.Instance.GetMaxDragonLevel();
+                    int maxLevel = GameManager.Instance.GetMaxDragonLevel();
                     int nextLevel = item.mergeItemData.Data.level  + 1;
                  
                     // A max level of 0 means there is no cap. Merging also needs data for the next
                     // level to exist.
-                    if (maxLevle == 0 || nextLevel <= maxLevle)
+                    if (maxLevel == 0 || nextLevel <= maxLevel)
                     {
                         if (ModuleManager.GetMergeItemModule().GetDataByLevel(surface.GetComponent<MergeItem>().mergeItemData.Data.level + 1) != null)
                         {
@@ -175,9 +175,9 @@ public class ItemDragDrop : UIDragDropItem
                     surface.transform.parent = parent;
 
                     this.transform.localPosition = Vector3.zero;
-                    var twenn = this.transform.GetComponent<UITweener>();
-                    twenn.ResetToBeginning();
-                    twenn.PlayForward();
+                    var tweener = this.transform.GetComponent<UITweener>();
+                    tweener.ResetToBeginning();
+                    tweener.PlayForward();
                     DeleteCloneItem();
                     GameManager.Instance.PlayMergeItemMoveTween(surface.transform, Vector3.zero, null);
 

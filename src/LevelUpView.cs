@@ -220,7 +220,7 @@ public class LevelUpView : ViewBase
             }
             // Bar span in table levels from the group start to its last milestone, for example
             // start 10 and end 25 give 15; if they are equal the divisions below become 0 by 0.
-            long totleLength = SingletonSelf<PlayerInfo>.GetSingleton().GetDataByLevel(levelEnd).leveL - SingletonSelf<PlayerInfo>.GetSingleton().GetDataByLevel(startLevel).leveL;
+            long totalLength = SingletonSelf<PlayerInfo>.GetSingleton().GetDataByLevel(levelEnd).leveL - SingletonSelf<PlayerInfo>.GetSingleton().GetDataByLevel(startLevel).leveL;
             for (int n = 0; n < sliderRewards.Length; n++)
             {
                 if (sliderRewards[n].level > 0)
@@ -228,15 +228,15 @@ public class LevelUpView : ViewBase
                     Player_Item playerItem = SingletonSelf<PlayerInfo>.GetSingleton().GetDataByLevel(levelGroupZero[n]);
                     // Marker position as a fraction of the bar, for example milestone 20 with
                     // start 10 and span 15 gives 0.67 of the width.
-                    float t = (float)(playerItem.leveL - SingletonSelf<PlayerInfo>.GetSingleton().GetDataByLevel(startLevel).leveL) / totleLength;
+                    float t = (float)(playerItem.leveL - SingletonSelf<PlayerInfo>.GetSingleton().GetDataByLevel(startLevel).leveL) / totalLength;
                     float length = t * sliderWidth;
                     sliderRewards[n].parent.transform.localPosition = new Vector3(length, 45, 0);
                 }
             }
             // Fill uses the same scale as the markers, so the fill edge reaches a marker exactly
             // at its level.
-            long currLoveLength = SingletonSelf<PlayerInfo>.GetSingleton().GetDataByLevel(SingletonSelf<PlayerInfo>.GetSingleton().Level).leveL - SingletonSelf<PlayerInfo>.GetSingleton().GetDataByLevel(startLevel).leveL;
-            expSlider.fillAmount = (float)currLoveLength / totleLength;
+            long currentLength = SingletonSelf<PlayerInfo>.GetSingleton().GetDataByLevel(SingletonSelf<PlayerInfo>.GetSingleton().Level).leveL - SingletonSelf<PlayerInfo>.GetSingleton().GetDataByLevel(startLevel).leveL;
+            expSlider.fillAmount = (float)currentLength / totalLength;
         }
 
         lblLevel.text = SingletonSelf<PlayerInfo>.GetSingleton().Level.ToString();

@@ -118,8 +118,8 @@ public class ShopGiftView : ViewBase {
         bool active = ModuleManager.GetShopModule().IsOpenLimitGift();
         if (active) {
             //礼品
-            int gitfType = giftData.Count;
-            count = gitfType;
+            int giftCount = giftData.Count;
+            count = giftCount;
             giftView.shopItem.gameObject.SetActive(false);
             // Gifts are sorted by descending sortIndex, and diamonds below by ascending sortIndex.
             giftData.Sort((Shop_Config x, Shop_Config y) => {
@@ -128,8 +128,8 @@ public class ShopGiftView : ViewBase {
 
             // Hides pooled items beyond the current count. GetObjT then reactivates or creates
             // items for indices 0..count-1.
-            SetObjState(giftItemList, gitfType);
-            for (int i = 0; i < gitfType; i++) {
+            SetObjState(giftItemList, giftCount);
+            for (int i = 0; i < giftCount; i++) {
                 Shop_Gift_Item item = GetObjT(giftItemList, i, (Shop_Gift_Item)giftView.shopItem, giftView.grid.transform);
                 Shop_Config config = giftData[i];
 
@@ -167,10 +167,10 @@ public class ShopGiftView : ViewBase {
                 SetBtnFun(item.btn.gameObject, OnClickShopItem, config.ID);
             }
             // For example, 3 gifts with cellHeight 200 give a height of 3*200+30 = 630.
-            giftView.bg.height = (int)(giftView.grid.cellHeight * gitfType) + top;
+            giftView.bg.height = (int)(giftView.grid.cellHeight * giftCount) + top;
             giftView.grid.enabled = true;
             giftView.grid.Reposition();
-            giftView.gameObject.SetActive(gitfType != 0);
+            giftView.gameObject.SetActive(giftCount != 0);
             giftView.transform.localPosition = new Vector3(posX, posY, 0);
             // The diamond section starts at the bottom edge of the gift background.
             posY = giftView.transform.GetLocalPositionY() - giftView.bg.height;
@@ -180,14 +180,14 @@ public class ShopGiftView : ViewBase {
         }
         //钻石
         diamonView.grid.enabled = false;
-        int diamonType = diamonData.Count;
+        int diamonCount = diamonData.Count;
         diamonView.shopItem.gameObject.SetActive(false);
         diamonData.Sort((Shop_Config x, Shop_Config y) => {
             return x.sortIndex.CompareTo(y.sortIndex);
         });
 
-        SetObjState(diamonItemList, diamonType);
-        for (int i = 0; i < diamonType; i++) {
+        SetObjState(diamonItemList, diamonCount);
+        for (int i = 0; i < diamonCount; i++) {
             Shop_Diamon_Item item = GetObjT(diamonItemList, i, (Shop_Diamon_Item)diamonView.shopItem, diamonView.grid.transform);
             Shop_Config config = diamonData[i];
             item.icon.spriteName = config.icon;
@@ -220,10 +220,10 @@ public class ShopGiftView : ViewBase {
         }
         // Rows are (n-1)/3+1. For example, 7 items give 3 rows. At 0 items this still gives one
         // row, but the view is hidden.
-        diamonView.bg.height = (int)(((diamonType - 1) / 3 + 1) * diamonView.grid.cellHeight) + top;
-        diamonView.gameObject.SetActive(diamonType != 0);
+        diamonView.bg.height = (int)(((diamonCount - 1) / 3 + 1) * diamonView.grid.cellHeight) + top;
+        diamonView.gameObject.SetActive(diamonCount != 0);
         diamonView.transform.localPosition = new Vector3(posX, posY, 0);
-        posY -= diamonType == 0 ? 0 : diamonView.grid.cellHeight * diamonType + 20;
+        posY -= diamonCount == 0 ? 0 : diamonView.grid.cellHeight * diamonCount + 20;
         scrollView.enabled = false;
     }
 
@@ -260,10 +260,10 @@ public class ShopGiftView : ViewBase {
     //点击钻石购买项
     private void OnClickShopItem(object obj) {
         // The payload must be the boxed int config ID set in SetBtnFun.
-        int ids = (int)obj;
-        SDKManager.LogEvent("Shop_dia_click", ids.ToString());
-        SDKManager.LogQuest(ids, QuestStatus.START, QuestType.MAIN, "Shop_dia_click");
-        ModuleManager.GetShopModule().BuyItem(ids);
+        int configId = (int)obj;
+        SDKManager.LogEvent("Shop_dia_click", configId.ToString());
+        SDKManager.LogQuest(configId, QuestStatus.START, QuestType.MAIN, "Shop_dia_click");
+        ModuleManager.GetShopModule().BuyItem(configId);
     }
 
     private void OnGoldChange(object value) {
@@ -271,8 +271,8 @@ public class ShopGiftView : ViewBase {
         object[] obj = (object[])value;
         double gold = (double)obj[0];
         double totalGold = (double)obj[1];
-        double werewold = (double)obj[2];
-        GameManager.Instance.OnGoldLabelAni(lblGold, gold, totalGold, werewold);
+        double duration = (double)obj[2];
+        GameManager.Instance.OnGoldLabelAni(lblGold, gold, totalGold, duration);
     }
 
     private void OnDiamondsChange(object value) {

@@ -124,17 +124,17 @@ public class ShopMergeItem : ItemBase {
         // through its out parameter.
         unLockType = ShopUnLockType.None;
         //显示基础信息
-        var data1 = itemData.GetMergeItemData;
+        var mergeItemData = itemData.GetMergeItemData;
         // Stats are read on a 0 to 1000 scale, so a speedValue of 250 fills a quarter of the bar.
-        sliderSpeed.fillAmount = data1.Data.speedValue / 1000f;
-        sliderEarning.fillAmount = data1.Data.earningValue / 1000f;
-        lblName.text = data1.Data.name;
+        sliderSpeed.fillAmount = mergeItemData.Data.speedValue / 1000f;
+        sliderEarning.fillAmount = mergeItemData.Data.earningValue / 1000f;
+        lblName.text = mergeItemData.Data.name;
 
         int maxItemLevelData = ModuleManager.GetMergeItemModule()
             .GetDataByLevel(SingletonSelf<PlayerInfo>
                 .GetSingleton().UnLockMaxItemLevel).Data.unlockLevelByGold;
         //显示解锁方式
-        var currentShopItemLevel = ModuleManager.GetShopModule().GetCanBuyMaxLevel(out unLockType, data1.Data.level);
+        var currentShopItemLevel = ModuleManager.GetShopModule().GetCanBuyMaxLevel(out unLockType, mergeItemData.Data.level);
         // Both groups are hidden up front; only the Lock case shows the slider group and only the
         // Gold case may show the discount badge.
         groupSliderUnLock.SetActive(false);
@@ -142,7 +142,7 @@ public class ShopMergeItem : ItemBase {
         switch (unLockType) {
             case ShopUnLockType.Gold:
                 picIcon.atlas = GameManager.Instance.atlas_Dragon;
-                picIcon.spriteName = data1.Data.cellIconName;
+                picIcon.spriteName = mergeItemData.Data.cellIconName;
                 lblPrice.text = ViewTools.GoldToString(itemData.Price(unLockType));
                 picCurrencyIcon.spriteName = GameConfigSelf.GoldIconName;
                 picCurrencyIcon.gameObject.SetActive(true);
@@ -165,7 +165,7 @@ public class ShopMergeItem : ItemBase {
                 break;
             case ShopUnLockType.Diamonds:
                 picIcon.atlas = GameManager.Instance.atlas_Dragon;
-                picIcon.spriteName = data1.Data.cellIconName;
+                picIcon.spriteName = mergeItemData.Data.cellIconName;
                 lblPrice.text = itemData.Price(unLockType).ToString();
                 picCurrencyIcon.spriteName = GameConfigSelf.DiamondsIconName;
                 picCurrencyIcon.gameObject.SetActive(true);
@@ -180,7 +180,7 @@ public class ShopMergeItem : ItemBase {
                 break;
             case ShopUnLockType.Ads:
                 picIcon.atlas = GameManager.Instance.atlas_Dragon;
-                picIcon.spriteName = data1.Data.cellIconName;
+                picIcon.spriteName = mergeItemData.Data.cellIconName;
                 lblPrice.text = "免费!";
                 picCurrencyIcon.spriteName = GameConfigSelf.VideoIconName;
                 picCurrencyIcon.gameObject.SetActive(true);
@@ -195,7 +195,7 @@ public class ShopMergeItem : ItemBase {
             case ShopUnLockType.Lock:
                 lblName.text = "???????";
                 picIcon.atlas = GameManager.Instance.atlas_Dragon_Gray;
-                picIcon.spriteName = data1.Data.grayIconName;
+                picIcon.spriteName = mergeItemData.Data.grayIconName;
                 lblMark.gameObject.SetActive(true);
                 picDragon.gameObject.SetActive(true);
                 picDragon.gameObject.SetActive(true);
@@ -213,7 +213,7 @@ public class ShopMergeItem : ItemBase {
             // CheckBtnState returns early without touching it.
             case ShopUnLockType.None:
                 picIcon.atlas = GameManager.Instance.atlas_Dragon;
-                picIcon.spriteName = data1.Data.cellIconName;
+                picIcon.spriteName = mergeItemData.Data.cellIconName;
                 lblMark.gameObject.SetActive(false);
                 picDragon.gameObject.SetActive(true);
                 picDragon.gameObject.SetActive(true);

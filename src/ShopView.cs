@@ -182,19 +182,19 @@ public class ShopView : ViewBase
 
     private void OnGoldChange(System.Object value)
     {
-        // The payload must be an object[] of three doubles {old, new, change}, or the casts throw.
+        // The payload must be an object[] of three doubles {old, new, duration}, or the casts throw.
         object[] tempValue = (object[])value;
         double old_v = (double)tempValue[0];
         double new_v = (double)tempValue[1];
-        double changeV = (double)tempValue[2];
-        GameManager.Instance.OnGoldLabelAni(lblGold, old_v, new_v, changeV);
+        double duration = (double)tempValue[2];
+        GameManager.Instance.OnGoldLabelAni(lblGold, old_v, new_v, duration);
     }
 
     void OnDiamondsChange(System.Object value)
     {
         // The payload must be a boxed int.
-        int diamomdLabel = (int)value;
-        lblDiamond.text = diamomdLabel.ToString();
+        int diamonds = (int)value;
+        lblDiamond.text = diamonds.ToString();
     }
 
     void CloseAllItem()

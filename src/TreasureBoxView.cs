@@ -20,7 +20,7 @@ public class TreasureBoxView : ViewBase
 
     int rewardType;
     bool isGetReward = false;
-    List<MergeItemData> listMergrItem = new List<MergeItemData>();
+    List<MergeItemData> listMergeItem = new List<MergeItemData>();
 
     protected override void InitView()
     {

@@ -13,7 +13,7 @@ public static class ViewTools
     /// </summary>
     public static string GoldToString(double gold)
     {
-        string palyerGold = string.Empty;
+        string playerGold = string.Empty;
 
         double num = 0;
 
@@ -58,9 +58,9 @@ public static class ViewTools
 
         // Values under one million get no suffix. "N0" rounds, so 999,999.6 is shown as
         // "1,000,000".
-        palyerGold = num.ToString("N0") + numStr;
+        playerGold = num.ToString("N0") + numStr;
 
-        return palyerGold;
+        return playerGold;
     }
 
     /// <summary>
@@ -216,8 +216,8 @@ public static class ViewTools
     {
         List<T> newArray = new List<T>();
         array = new List<T>(array);
-        int lenth = array.Count;
-        for (int i = 0; i < lenth; i++)
+        int length = array.Count;
+        for (int i = 0; i < length; i++)
         {
             int randomIndex = UnityEngine.Random.Range(0, array.Count);
             newArray.Add(array[randomIndex]);
