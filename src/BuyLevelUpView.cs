@@ -72,8 +72,7 @@ public class BuyLevelUpView : ViewBase
         GameManager.isItemLevelUping = true;
         btnDiamond.gameObject.SetActive(true);
         btnVideo.gameObject.SetActive(true);
-        TweenElement tween = null;
-        tween = ViewTools.ResetTweenElement(tween, groupInfo, TweentriggerType._selected, 0);
+        ViewTools.ResetTweenElement(null, groupInfo, TweentriggerType._selected, 0);
         base.OnOpen(value);
     }
 
@@ -191,8 +190,7 @@ public class BuyLevelUpView : ViewBase
         btnDiamond.gameObject.SetActive(false);
         btnVideo.gameObject.SetActive(false);
         isLevelUp=true;
-        TweenElement tween = null;
-        tween = ViewTools.PlayTweenElement(tween, groupInfo, TweentriggerType._selected, 0);
+        ViewTools.PlayTweenElement(null, groupInfo, TweentriggerType._selected, 0);
 
         yield return new WaitForSeconds(0.5f);
         OnClose();

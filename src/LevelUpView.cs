@@ -153,8 +153,7 @@ public class LevelUpView : ViewBase
     private void RefreshUI()
     {
         // Falls back to the first group if the player is already past every group's end level.
-        int[] levelGroupZero = null;
-        levelGroupZero = listLevelGroup[0];
+        int[] levelGroupZero = listLevelGroup[0];
         int startLevel = 1;
         int endLevel = 0;
         for (int i = 0; i < listLevelGroup.Count; i++)

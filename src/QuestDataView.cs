@@ -19,10 +19,7 @@ public class QuestDataView : ViewBase
         btnNo = transform.Find("GroupButton/btnNO").GetComponent<UIButton>();
 
         btnYes.onClick.Add(new EventDelegate(OnBtnYesClick));
-        btnNo.onClick.Add(new EventDelegate(() =>
-        {
-            OnBtnNoClick();
-        }));
+        btnNo.onClick.Add(new EventDelegate(OnBtnNoClick));
         btnClose.onClick.Add(new EventDelegate(OnBtnNoClick));
     }
 

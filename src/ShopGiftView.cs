@@ -106,7 +106,6 @@ public class ShopGiftView : ViewBase {
         lblGold.text = ViewTools.GoldToString(SingletonSelf<PlayerInfo>.GetSingleton().Gold);
 
         int top = 30; //子节点容器的顶部间隔
-        int count = 0;
         float posX = 153f;
         float posY = -345f;
         // The list starts lower to leave room for the remove-ads block, and higher when that block
@@ -119,15 +118,14 @@ public class ShopGiftView : ViewBase {
         if (active) {
             //礼品
             int giftCount = giftData.Count;
-            count = giftCount;
             giftView.shopItem.gameObject.SetActive(false);
             // Gifts are sorted by descending sortIndex, and diamonds below by ascending sortIndex.
             giftData.Sort((Shop_Config x, Shop_Config y) => {
                 return -x.sortIndex.CompareTo(y.sortIndex);
             });
 
-            // Hides pooled items beyond the current count. GetObjT then reactivates or creates
-            // items for indices 0..count-1.
+            // Hides pooled items beyond giftCount. GetObjT then reactivates or creates
+            // items for indices 0..giftCount-1.
             SetObjState(giftItemList, giftCount);
             for (int i = 0; i < giftCount; i++) {
                 Shop_Gift_Item item = GetObjT(giftItemList, i, (Shop_Gift_Item)giftView.shopItem, giftView.grid.transform);

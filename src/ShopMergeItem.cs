@@ -198,7 +198,6 @@ public class ShopMergeItem : ItemBase {
                 picIcon.spriteName = mergeItemData.Data.grayIconName;
                 lblMark.gameObject.SetActive(true);
                 picDragon.gameObject.SetActive(true);
-                picDragon.gameObject.SetActive(true);
                 picDragon.spriteName = ModuleManager.GetMergeItemModule().GetDataByLevel(currentShopItemLevel).Data
                     .grayIconName;
                 lblPrice.text = string.Empty;
@@ -215,7 +214,6 @@ public class ShopMergeItem : ItemBase {
                 picIcon.atlas = GameManager.Instance.atlas_Dragon;
                 picIcon.spriteName = mergeItemData.Data.cellIconName;
                 lblMark.gameObject.SetActive(false);
-                picDragon.gameObject.SetActive(true);
                 picDragon.gameObject.SetActive(true);
                 picDragon.spriteName = ModuleManager.GetMergeItemModule().GetDataByLevel(currentShopItemLevel).Data
                     .grayIconName;

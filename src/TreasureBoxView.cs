@@ -58,10 +58,9 @@ public class TreasureBoxView : ViewBase
         btnDiamond.isEnabled = true;
         // This is the displayed price; OnBtnDiamondClick charges the same amount.
         lblDiamonds.text = GameConfigSelf.TreasureRewardDiamond.ToString();
-        int _rewardType = GetRewardType();
-        rewardType = _rewardType;
+        rewardType = GetRewardType();
         // 1 means eggs and 2 means earnings. groupDiamond is never activated here.
-        if (_rewardType == 1)
+        if (rewardType == 1)
         {
             groupBox.SetActive(true);
             groupEarning.SetActive(false);
@@ -69,7 +68,7 @@ public class TreasureBoxView : ViewBase
             btnDiamond.gameObject.SetActive(true);
             SDKManager.LogEvent("OpenEgg", string.Empty);
         }
-        else if (_rewardType == 2)
+        else if (rewardType == 2)
         {
             groupBox.SetActive(false);
             groupEarning.SetActive(true);

@@ -23,32 +23,32 @@ public static class ViewTools
         if (gold >= 1e21)
         {
             num = gold / 1e18;
-            numStr = 'E'.ToString();
+            numStr = "E";
         }
         else if (gold >= 1e18)
         {
             num = gold / 1e15;
-            numStr = 'Q'.ToString();
+            numStr = "Q";
         }
         else if (gold >= 1e15)
         {
             num = gold / 1e12;
-            numStr = 'T'.ToString();
+            numStr = "T";
         }
         else if (gold >= 1e12)
         {
             num = gold / 1e9;
-            numStr = 'B'.ToString();
+            numStr = "B";
         }
         else if (gold >= 1e9)
         {
             num = gold / 1e6;
-            numStr = 'M'.ToString();
+            numStr = "M";
         }
         else if (gold >= 1e6)
         {
             num = gold / 1e3;
-            numStr = 'K'.ToString();
+            numStr = "K";
         }
         else
         {
@@ -101,7 +101,7 @@ public static class ViewTools
         {
             // Returns whatever DoClear gives back for this type and group. Returns null when there
             // is nothing to clear.
-            return mFrom.DoClear(mType, mGroup); ;
+            return mFrom.DoClear(mType, mGroup);
         }
         return null;
     }
